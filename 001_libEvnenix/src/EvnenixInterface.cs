@@ -390,7 +390,7 @@ namespace libEvnenix
             return (short)val;
         }
 
-        public static short calculatePos(short val1, short val2)
+        public static short calculatePos(int val1, int val2)
         {
             return (short)(val1 - (val2 / 2));
         }

@@ -8,28 +8,28 @@ namespace UserModule_MIDRA_AUX_V1_0
     {
 
         [SplusStructAttribute(0, false, false)]
-        public short PRVWIDTH = 0;
+        public int PRVWIDTH = 0;
 
         [SplusStructAttribute(1, false, false)]
-        public short PRVHEIGHT = 0;
+        public int PRVHEIGHT = 0;
 
         [SplusStructAttribute(2, false, false)]
-        public short PRVTOP = 0;
+        public int PRVTOP = 0;
 
         [SplusStructAttribute(3, false, false)]
-        public short PRVLEFT = 0;
+        public int PRVLEFT = 0;
 
         [SplusStructAttribute(4, false, false)]
-        public short PRGWIDTH = 0;
+        public int PRGWIDTH = 0;
 
         [SplusStructAttribute(5, false, false)]
-        public short PRGHEIGHT = 0;
+        public int PRGHEIGHT = 0;
 
         [SplusStructAttribute(6, false, false)]
-        public short PRGTOP = 0;
+        public int PRGTOP = 0;
 
         [SplusStructAttribute(7, false, false)]
-        public short PRGLEFT = 0;
+        public int PRGLEFT = 0;
 
         public STPOSDIM(SplusObject __caller__, bool bIsStructureVolatile) : base(__caller__, bIsStructureVolatile)
         {

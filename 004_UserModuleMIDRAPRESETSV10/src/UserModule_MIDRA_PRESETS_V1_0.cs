@@ -1358,7 +1358,7 @@ namespace UserModule_MIDRA_PRESETS_V1_0
             if ( Functions.TestForTrue  ( ( SAVINGMODE_FB.Value)  ) ) 
                 { 
                 __context__.SourceCodeLine = 605;
-                RESQUERY  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/preset/masterBank/control/save/@props/mode\", \"value\":SAVE_FROM_PRW}"  ) ; 
+                RESQUERY  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/preset/masterBank/control/save/@props/mode\", \"value\":\"SAVE_FROM_PRW\"}"  ) ; 
                 __context__.SourceCodeLine = 606;
                 SENDTODEVICE (  __context__ , RESQUERY) ; 
                 __context__.SourceCodeLine = 607;
@@ -1410,7 +1410,7 @@ namespace UserModule_MIDRA_PRESETS_V1_0
             if ( Functions.TestForTrue  ( ( SAVINGMODE_FB.Value)  ) ) 
                 { 
                 __context__.SourceCodeLine = 624;
-                RESQUERY  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/preset/masterBank/control/save/@props/mode\", \"value\":SAVE_FROM_PRG}"  ) ; 
+                RESQUERY  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/preset/masterBank/control/save/@props/mode\", \"value\":\"SAVE_FROM_PRG\"}"  ) ; 
                 __context__.SourceCodeLine = 625;
                 SENDTODEVICE (  __context__ , RESQUERY) ; 
                 __context__.SourceCodeLine = 626;

@@ -541,6 +541,7 @@ object IMG_BACKGROUND_CMD_OnChange_31(Object __EventInfo__)
             {
             __context__.SourceCodeLine = 1526;
             LOCAL_CMD  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$screen/@items/" + SCREENNAME + "/$backFrame/@items/" + Functions.ItoA (  (int) ( IDX ) ) + "/control/@props/librarySlot\",\"value\":\"NONE\"}"  ) ; 
+            SENDTODEVICE (  __context__ , (CrestronString)LOCAL_CMD) ; 
             }
         
         else 
@@ -549,15 +550,15 @@ object IMG_BACKGROUND_CMD_OnChange_31(Object __EventInfo__)
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (IMG_BACKGROUND_CMD[ IDX ] .UshortValue <= 50) ))  ) ) 
                 {
                 __context__.SourceCodeLine = 1528;
-                // For values from 1 to 50, the slot number is written as a quoted string into the
+                // For values from 1 to 50, the slot number is sent as a quoted string to the
                 // back-frame item selected by IDX.
                 LOCAL_CMD  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$screen/@items/" + SCREENNAME + "/$backFrame/@items/" + Functions.ItoA (  (int) ( IDX ) ) + "/control/@props/librarySlot\",\"value\":\"" + Functions.ItoA (  (int) ( IMG_BACKGROUND_CMD[ IDX ] .UshortValue ) ) + "\"}"  ) ; 
+                __context__.SourceCodeLine = 1529;
+                SENDTODEVICE (  __context__ , (CrestronString)LOCAL_CMD) ; 
                 }
             
             } 
         
-        __context__.SourceCodeLine = 1529;
-        SENDTODEVICE (  __context__ , (CrestronString)LOCAL_CMD) ; 
         
         }
         

@@ -10,7 +10,8 @@
 using Crestron;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
-using libMidra;
+using libEvnenix;
+using UserModule_MIDRA_AUX_V1_0;
 
 namespace UserModule_MIDRA_SCREEN_V1_0
 {

@@ -12,6 +12,7 @@
 using System;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
+using UserModule_MIDRA_AUX_V1_0;
 
 namespace UserModule_MIDRA_SCREEN_V1_0
 {
@@ -500,6 +501,16 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             {
                 ObjectFinallyHandler();
             }
+        }
+
+        public UserModuleClass_MIDRA_SCREEN_V1_0(string InstanceName, string ReferenceID, CrestronStringEncoding nEncodingType) : base(InstanceName, ReferenceID, nEncodingType) {}
+
+        public int IsNull(object obj) { return (obj == null) ? 1 : 0; }
+
+        [SplusStructAttribute(-1, true, false)]
+        public class SplusNVRAM : SplusStructureBase
+        {
+            public SplusNVRAM(SplusObject __caller__) : base(__caller__) {}
         }
     }
 }

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using libEvnenix;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Evnenix.Tests
+{
+    // The host's sequence as example/Host runs it, started once for all tests in this process: the switcher
+    // stand-in on 127.0.0.1 and a free port, the host in the library's restricted mode, and what they print,
+    // send and output recorded. The library's state is static, so the tests run one at a time.
+    public static class Rig
+    {
+        public static readonly Switcher.Switcher Switcher;
+        public static readonly Host.Host Host;
+        private static readonly ConcurrentDictionary<string, string> outputs = Recorded.Outputs;
+        private static readonly List<string> messages = Recorded.Messages;
+
+        static Rig()
+        {
+            Console.SetOut(Recorded.Writer);
+            Switcher = new Switcher.Switcher(Path.Combine(AppContext.BaseDirectory, "state.json"));
+            Switcher.Start("127.0.0.1", 0);
+            Host = new Host.Host();
+            foreach (KeyValuePair<string, Crestron.Logos.SplusObjects.SplusObject> module in Host.Modules)
+                module.Value.OutputChanged += (kind, index, value) => Recorded.Outputs[module.Key + " " + kind + " " + index] = value;
+            Host.Start("127.0.0.1", (ushort)Switcher.Port, null);
+            EvnenixInterface.StringFct hostMessages = EvnenixInterface.newMessageFn;
+            EvnenixInterface.newMessageFn = (message, permanent) =>
+            {
+                lock (Recorded.Messages) Recorded.Messages.Add(permanent + " " + message);
+                hostMessages(message, permanent);
+            };
+            Eventually(() => Printed().Contains("init 0 0%") && Output("screen analog 2") == "3", 30000);
+            Settle();
+        }
+
+        public static string Output(string key)
+        {
+            string value;
+            return outputs.TryGetValue(key, out value) ? value : null;
+        }
+
+        public static void Expect(string key, string value)
+        {
+            Eventually(() => Output(key) == value, 5000, key + " = " + value + ", is " + Output(key));
+        }
+
+        public static string Printed()
+        {
+            lock (Recorded.Writer) return Recorded.Console.ToString();
+        }
+
+        public static int Mark() { return Switcher.Received.Length; }
+
+        public static string[] Since(int mark) { return Switcher.Received.Skip(mark).ToArray(); }
+
+        public static void ExpectFrame(int mark, string text)
+        {
+            Eventually(() => Since(mark).Any(frame => frame.Contains(text)), 5000, "frame with " + text);
+        }
+
+        public static int MessageMark() { lock (messages) return messages.Count; }
+
+        public static void ExpectMessage(int mark, string text)
+        {
+            Eventually(() => { lock (messages) return messages.Skip(mark).Any(m => m.Contains(text)); }, 5000, "message " + text);
+        }
+
+        // A change on the device side: stored by the switcher, which notifies the subscribed modules.
+        public static void Device(string path, string json)
+        {
+            EvnenixInterface.send("{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + json + "}");
+        }
+
+        // Text handed to the library as the TCP link hands it what it reads.
+        public static void Feed(string text) { Library.Feed(text); }
+
+        // Waits until the switcher has received nothing new for a while.
+        public static void Settle()
+        {
+            int count = -1;
+            Eventually(() =>
+            {
+                int now = Switcher.Received.Length;
+                bool still = now == count;
+                count = now;
+                Thread.Sleep(400);
+                return still && Switcher.Received.Length == now;
+            }, 30000, "switcher to settle");
+        }
+
+        public static void Eventually(Func<bool> condition, int timeoutMs = 5000, string what = "condition")
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end)
+                    Assert.Fail("Timed out waiting for " + what);
+                Thread.Sleep(20);
+            }
+        }
+
+        // Filled from the library's and the modules' threads while Rig is still starting, so kept apart from it.
+        private static class Recorded
+        {
+            public static readonly StringWriter Console = new StringWriter();
+            public static readonly TextWriter Writer = TextWriter.Synchronized(Console);
+            public static readonly ConcurrentDictionary<string, string> Outputs = new ConcurrentDictionary<string, string>();
+            public static readonly List<string> Messages = new List<string>();
+        }
+
+        private class Library : EvnenixInterface
+        {
+            public static void Feed(string text) { processData(text); }
+        }
+    }
+}

@@ -461,7 +461,7 @@ namespace libEvnenix
                             registerList[j].parserList[i].template.Contains("@props/isEnabled")))
                             continue;
                     }
-                    if (i != 0) sb.Append(",");
+                    if (sb[sb.Length - 1] != '[') sb.Append(",");
                     sb.Append(registerList[j].parserList[i].template.Replace("_?_VAL_!_", "*"));
                 }
                 sb.Append("]}");

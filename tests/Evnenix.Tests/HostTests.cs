@@ -3,13 +3,13 @@ using Xunit;
 
 namespace Evnenix.Tests
 {
-    public class HostTests
+    public class HostTests : RigTest
     {
         [Fact]
         public void RestrictedStartSubscribesReportsReadyAndInitializesTheModules()
         {
             string printed = Rig.Printed();
-            Assert.Equal(3, Rig.Switcher.Received.Count(frame => frame.Contains("\"path\":\"Subscriptions/add\"")));
+            Assert.Equal(new[] { true, true, true, false }, Rig.Switcher.Received.Take(4).Select(frame => frame.Contains("\"path\":\"Subscriptions/add\"")));
             Assert.Contains("ready", printed);
             Assert.True(printed.IndexOf("init 1 0%") < printed.IndexOf("init 1 100%"));
             Assert.True(printed.IndexOf("init 1 100%") < printed.IndexOf("init 0 0%"));

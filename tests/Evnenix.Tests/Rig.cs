@@ -81,6 +81,18 @@ namespace Evnenix.Tests
         // Text handed to the library as the TCP link hands it what it reads.
         public static void Feed(string text) { Library.Feed(text); }
 
+        // Subscribes the modules again, as after a new connection, without initializing them.
+        public static void Resubscribe()
+        {
+            ManualResetEventSlim ready = new ManualResetEventSlim();
+            EvnenixInterface.ReadyFct host = EvnenixInterface.onReady;
+            EvnenixInterface.onReady = () => ready.Set();
+            EvnenixInterface.intializeParsers();
+            Assert.True(ready.Wait(5000));
+            EvnenixInterface.onReady = host;
+            Settle();
+        }
+
         // Waits until the switcher has received nothing new for a while.
         public static void Settle()
         {
@@ -119,5 +131,11 @@ namespace Evnenix.Tests
         {
             public static void Feed(string text) { processData(text); }
         }
+    }
+
+    // Each test starts with the rig up and the switcher quiet.
+    public abstract class RigTest
+    {
+        protected RigTest() { Rig.Settle(); }
     }
 }

@@ -90,12 +90,11 @@ namespace Switcher
                         {
                             string frame = text.Substring(0, end);
                             text = text.Substring(end + 1);
-                            if (frame.Trim().Length > 0)
-                                foreach (string answer in Answer(frame, subscriptions))
-                                {
-                                    byte[] bytes = Encoding.UTF8.GetBytes(answer + EOT);
-                                    stream.Write(bytes, 0, bytes.Length);
-                                }
+                            foreach (string answer in Answer(frame, subscriptions))
+                            {
+                                byte[] bytes = Encoding.UTF8.GetBytes(answer + EOT);
+                                stream.Write(bytes, 0, bytes.Length);
+                            }
                         }
                         pending.Clear().Append(text);
                     }

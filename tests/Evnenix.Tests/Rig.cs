@@ -78,6 +78,12 @@ namespace Evnenix.Tests
             EvnenixInterface.send("{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + json + "}");
         }
 
+        // A line typed into the host example.
+        public static void Type(string line) { Assert.True(Host.Handle(line)); }
+
+        // A reply frame as the switcher sends it.
+        public static string Frame(string path, string json) { return "{\"path\":\"" + path + "\",\"value\":" + json + "}\u0004"; }
+
         // Text handed to the library as the TCP link hands it what it reads.
         public static void Feed(string text) { Library.Feed(text); }
 

@@ -119,15 +119,10 @@ namespace Evnenix.Tests
             Rig.Device(Aux + "$preset/@items/UP/audio/status/@props/source", "\"IN2\"");
             Rig.Expect("aux analog 2", "2");
 
-            Rig.Settle();
-            mark = Rig.Mark();
             int messages = Rig.MessageMark();
-            Rig.Type("analog aux 1 50");
-            Rig.Type("analog aux 3 1001");
+            Rig.TypeSendingNothing("analog aux 1 50", "analog aux 3 1001");
             Rig.ExpectMessage(messages, "Audio source not handled. please select a valid audio source.");
             Rig.ExpectMessage(messages, "EvnenixAux-WARN: Unhandled audio source.");
-            Rig.Settle();
-            Assert.Empty(Rig.Since(mark));
         }
     }
 }

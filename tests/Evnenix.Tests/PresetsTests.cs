@@ -54,13 +54,9 @@ namespace Evnenix.Tests
             Rig.Device(loading, "false");
             Rig.Expect("presets digital 1", "0");
 
-            Rig.Settle();
-            mark = Rig.Mark();
             int messages = Rig.MessageMark();
-            Rig.Type("analog presets 1 101");
+            Rig.TypeSendingNothing("analog presets 1 101");
             Rig.ExpectMessage(messages, "EvnenixScreenPreset-ERROR: Preset is not available");
-            Rig.Settle();
-            Assert.Empty(Rig.Since(mark));
         }
 
         [Fact]
@@ -107,11 +103,7 @@ namespace Evnenix.Tests
             Rig.ExpectFrame(mark, "\"" + Master + "$slot/@items/2/status/shadow/@props/screenFilter\"");
             Rig.ExpectFrame(mark, "\"" + Master + "$slot/@items/2/status/shadow/@props/auxFilter\"");
             Rig.Type("analog presets 18 0");
-            Rig.Settle();
-            mark = Rig.Mark();
-            Rig.Type("press presets 1");
-            Rig.Settle();
-            Assert.Empty(Rig.Since(mark));
+            Rig.TypeSendingNothing("press presets 1");
 
             int printed = Rig.Printed().Length;
             Rig.Type("press presets 2");

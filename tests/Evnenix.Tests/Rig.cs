@@ -81,6 +81,17 @@ namespace Evnenix.Tests
         // A line typed into the host example.
         public static void Type(string line) { Assert.True(Host.Handle(line)); }
 
+        // Types the lines once the switcher is quiet, and checks that it receives nothing from them.
+        public static void TypeSendingNothing(params string[] lines)
+        {
+            Settle();
+            int mark = Mark();
+            foreach (string line in lines)
+                Type(line);
+            Settle();
+            Assert.Empty(Since(mark));
+        }
+
         // A reply frame as the switcher sends it.
         public static string Frame(string path, string json) { return "{\"path\":\"" + path + "\",\"value\":" + json + "}\u0004"; }
 

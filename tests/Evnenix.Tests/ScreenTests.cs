@@ -118,13 +118,10 @@ namespace Evnenix.Tests
         [Fact]
         public void ASourceOfAnotherKindOrALayerBeyondTheCountIsRefused()
         {
-            int mark = Rig.Mark(), messages = Rig.MessageMark();
-            Rig.Type("analog screen 11 150");
-            Rig.Type("analog screen 15 5");
+            int messages = Rig.MessageMark();
+            Rig.TypeSendingNothing("analog screen 11 150", "analog screen 15 5");
             Rig.ExpectMessage(messages, "Incompatible source assignment. Please select the right kind of source");
             Rig.ExpectMessage(messages, "EvnenixScreen-WARN: Layer 5 is not available in Screen/Aux 1. The number of current layer is 3");
-            Rig.Settle();
-            Assert.Empty(Rig.Since(mark));
         }
 
         [Fact]
@@ -223,15 +220,10 @@ namespace Evnenix.Tests
             Rig.Device(Program + "audio/status/@props/source", "\"IN_DANTE_CH25_32\"");
             Rig.Expect("screen analog 17", "104");
 
-            Rig.Settle();
-            mark = Rig.Mark();
             int messages = Rig.MessageMark();
-            Rig.Type("analog screen 8 50");
-            Rig.Type("analog screen 10 1500");
+            Rig.TypeSendingNothing("analog screen 8 50", "analog screen 10 1500");
             Rig.ExpectMessage(messages, "Audio source not handled. please select a valid audio source.");
             Rig.ExpectMessage(messages, "EvnenixScreen-WARN: Unhandled audio source.");
-            Rig.Settle();
-            Assert.Empty(Rig.Since(mark));
         }
 
         [Fact]
@@ -254,13 +246,9 @@ namespace Evnenix.Tests
             Rig.ExpectFrame(mark, color);
             Assert.Equal(new[] { 255, 0, 128 }, ((JObject)JObject.Parse(Rig.Since(mark).Last(frame => frame.Contains(color)))["value"]).Properties().Select(p => (int)p.Value));
 
-            Rig.Settle();
-            mark = Rig.Mark();
             int messages = Rig.MessageMark();
-            Rig.Type("serial screen 104 255,0");
+            Rig.TypeSendingNothing("serial screen 104 255,0");
             Rig.ExpectMessage(messages, "EvnenixScreen-WARN: Bad layer color format to apply:  255,0");
-            Rig.Settle();
-            Assert.Empty(Rig.Since(mark));
         }
 
         [Fact]
@@ -280,12 +268,7 @@ namespace Evnenix.Tests
             Rig.ExpectFrame(mark, Screen + "$backFrame/@items/1/control/@props/librarySlot\",\"value\":\"NONE\"}");
             Rig.Expect("screen analog 102", "0");
 
-            Rig.Settle();
-            mark = Rig.Mark();
-            Rig.Type("analog screen 92 51");
-            Rig.Type("analog screen 95 51");
-            Rig.Settle();
-            Assert.Empty(Rig.Since(mark));
+            Rig.TypeSendingNothing("analog screen 92 51", "analog screen 95 51");
         }
     }
 }

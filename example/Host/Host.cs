@@ -12,8 +12,6 @@ namespace Host
     public class Host
     {
         public readonly Dictionary<string, SplusObject> Modules = new Dictionary<string, SplusObject>();
-        private bool restricted;
-        private string key;
 
         public Host()
         {
@@ -53,20 +51,18 @@ namespace Host
         // A null key starts the library's own restricted mode instead of the licence check.
         public void Start(string address, ushort port, string licenceKey)
         {
-            key = licenceKey;
-            restricted = licenceKey == null;
             EvnenixInterface.onNewState = state =>
             {
                 Console.WriteLine("connection = " + state);
                 if (state == 0)
                     return;
-                if (restricted)
+                if (licenceKey == null)
                 {
                     EvnenixInterface.initializeRestrictions();
                     EvnenixInterface.intializeParsers();
                 }
                 else
-                    EvnenixInterface.checkUserLicense(key);
+                    EvnenixInterface.checkUserLicense(licenceKey);
             };
             EvnenixInterface.onLicenseStatueFn = status => Console.WriteLine("licence = " + status);
             EvnenixInterface.onDeviceDataFn = (mac, serial) => Console.WriteLine("device MAC {0} serial {1}", mac, serial);

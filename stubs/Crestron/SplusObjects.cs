@@ -54,10 +54,10 @@ namespace Crestron.Logos.SplusObjects
 
         public uint ArrayBase { get; private set; }
 
-        internal static void Raise(InputSignal signal, List<InputChangeHandlerWrapper> handlers)
+        protected void Raise(List<InputChangeHandlerWrapper> handlers)
         {
             foreach (InputChangeHandlerWrapper handler in handlers)
-                handler.Invoke(signal);
+                handler.Invoke(this);
         }
     }
 
@@ -69,14 +69,15 @@ namespace Crestron.Logos.SplusObjects
 
         public List<InputChangeHandlerWrapper> OnDigitalPush = new List<InputChangeHandlerWrapper>();
 
-        public ushort Value { get; private set; }
+        private bool pressed;
 
-        internal void Set(ushort value)
+        // A push raises the handlers once; a release raises none.
+        internal void Set(bool press)
         {
-            bool rising = Value == 0 && value != 0;
-            Value = value;
+            bool rising = press && !pressed;
+            pressed = press;
             if (rising)
-                Raise(this, OnDigitalPush);
+                Raise(OnDigitalPush);
         }
     }
 
@@ -95,7 +96,7 @@ namespace Crestron.Logos.SplusObjects
         internal void Set(ushort value)
         {
             UshortValue = value;
-            Raise(this, OnAnalogChange);
+            Raise(OnAnalogChange);
         }
     }
 
@@ -117,21 +118,30 @@ namespace Crestron.Logos.SplusObjects
         internal void Set(string value)
         {
             text.UpdateValue(value);
-            Raise(this, OnSerialChange);
+            Raise(OnSerialChange);
         }
     }
 
-    public class DigitalOutput
+    // An output tells its module's host of each change of its value.
+    public abstract class OutputSignal
     {
         private readonly uint index;
         private readonly SplusObject owner;
-        private int value;
 
-        public DigitalOutput(uint index, SplusObject owner)
+        protected OutputSignal(uint index, SplusObject owner)
         {
             this.index = index;
             this.owner = owner;
         }
+
+        protected void Report(string kind, string value) { owner.OutputChange(kind, index, value); }
+    }
+
+    public class DigitalOutput : OutputSignal
+    {
+        private int value;
+
+        public DigitalOutput(uint index, SplusObject owner) : base(index, owner) { }
 
         public int Value
         {
@@ -142,22 +152,16 @@ namespace Crestron.Logos.SplusObjects
                 if (bit == this.value)
                     return;
                 this.value = bit;
-                owner.OutputChange("digital", index, bit.ToString());
+                Report("digital", bit.ToString());
             }
         }
     }
 
-    public class AnalogOutput
+    public class AnalogOutput : OutputSignal
     {
-        private readonly uint index;
-        private readonly SplusObject owner;
         private ushort value;
 
-        public AnalogOutput(uint index, SplusObject owner)
-        {
-            this.index = index;
-            this.owner = owner;
-        }
+        public AnalogOutput(uint index, SplusObject owner) : base(index, owner) { }
 
         public ushort Value
         {
@@ -167,19 +171,19 @@ namespace Crestron.Logos.SplusObjects
                 if (value == this.value)
                     return;
                 this.value = value;
-                owner.OutputChange("analog", index, value.ToString());
+                Report("analog", value.ToString());
             }
         }
     }
 
-    public class StringOutput
+    public class StringOutput : OutputSignal
     {
         private readonly CrestronString text;
 
-        public StringOutput(uint index, SplusObject owner)
+        public StringOutput(uint index, SplusObject owner) : base(index, owner)
         {
             text = new CrestronString(CrestronString.UNBOUNDED, owner);
-            text.changed = value => owner.OutputChange("serial", index, value);
+            text.changed = value => Report("serial", value);
         }
 
         public static explicit operator CrestronString(StringOutput output) { return output.text; }
@@ -334,9 +338,9 @@ namespace Crestron.Logos.SplusObjects
         // The host's part: parameters, inputs and the end of initialization.
         public void SetParameter(uint index, string value) { parameterValues[index] = value; }
 
-        public void Press(uint index) { m_DigitalInputList[index].Set(1); }
+        public void Press(uint index) { m_DigitalInputList[index].Set(true); }
 
-        public void Release(uint index) { m_DigitalInputList[index].Set(0); }
+        public void Release(uint index) { m_DigitalInputList[index].Set(false); }
 
         public void SetAnalog(uint index, ushort value) { m_AnalogInputList[index].Set(value); }
 

@@ -1,8 +1,8 @@
 // Stand-in for the video switcher, the device the library talks to; the device itself is not rebuilt.
 // A plain TCP server on the address and port it is given, keeping its state as a tree of JSON values loaded from
 // state.json beside it. Frames end with EOT (char 4) both ways. It answers get and replace frames as the library's
-// parser reads them ({"path":P,"value":V}), notifies each client's subscribed patterns of what it replaces,
-// answers what it cannot serve with an error frame, and prints every frame it receives.
+// parser reads them ({"path":P,"value":V}), notifies every connected client's subscribed patterns of what any client
+// replaces, answers what it cannot serve with an error frame, and prints every frame it receives.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +22,7 @@ namespace Switcher
         private const char EOT = (char)4;
         private readonly JObject state;
         private readonly List<string> received = new List<string>();
+        private readonly List<Client> clients = new List<Client>();
         private TcpListener listener;
 
         public Switcher(string dataFile)
@@ -70,18 +71,18 @@ namespace Switcher
             }
         }
 
-        private void Serve(TcpClient client)
+        private void Serve(TcpClient tcp)
         {
-            List<string[]> subscriptions = new List<string[]>();
             StringBuilder pending = new StringBuilder();
             byte[] buffer = new byte[8192];
-            using (client)
+            using (tcp)
             {
-                NetworkStream stream = client.GetStream();
+                Client client = new Client(tcp.GetStream());
+                lock (clients) clients.Add(client);
                 int count;
                 try
                 {
-                    while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
+                    while ((count = client.Stream.Read(buffer, 0, buffer.Length)) > 0)
                     {
                         pending.Append(Encoding.UTF8.GetString(buffer, 0, count));
                         string text = pending.ToString();
@@ -90,24 +91,21 @@ namespace Switcher
                         {
                             string frame = text.Substring(0, end);
                             text = text.Substring(end + 1);
-                            foreach (string answer in Answer(frame, subscriptions))
-                            {
-                                byte[] bytes = Encoding.UTF8.GetBytes(answer + EOT);
-                                stream.Write(bytes, 0, bytes.Length);
-                            }
+                            Answer(frame, client);
                         }
                         pending.Clear().Append(text);
                     }
                 }
                 catch (IOException) { }
+                lock (clients) clients.Remove(client);
             }
         }
 
-        private List<string> Answer(string frame, List<string[]> subscriptions)
+        // Answers the frame to its sender; the notifications of a replace go to every client whose patterns match.
+        private void Answer(string frame, Client sender)
         {
             Console.WriteLine("<< " + frame);
             lock (received) received.Add(frame);
-            List<string> answers = new List<string>();
             JObject request;
             try
             {
@@ -115,8 +113,8 @@ namespace Switcher
             }
             catch (JsonException e)
             {
-                answers.Add(Error(400, "Not JSON: " + e.Message));
-                return answers;
+                sender.Send(Error(400, "Not JSON: " + e.Message));
+                return;
             }
             string op = (string)request["op"];
             string path = (string)request["path"] ?? "";
@@ -126,36 +124,40 @@ namespace Switcher
                 if (op == "get")
                 {
                     JToken found = Find(path);
-                    answers.Add(found == null ? Error(404, "Unknown path: " + path) : Reply(path, found));
+                    sender.Send(found == null ? Error(404, "Unknown path: " + path) : Reply(path, found));
                 }
                 else if (op == "replace" && value != null && path == "Subscriptions/add")
                 {
                     foreach (JToken pattern in value)
-                        subscriptions.Add(((string)pattern).Split('/'));
-                    answers.Add(Reply(path, value.Count()));
+                        sender.Subscriptions.Add(((string)pattern).Split('/'));
+                    sender.Send(Reply(path, value.Count()));
                 }
                 else if (op == "replace" && value != null)
                 {
                     Store(path, value);
                     string[] segments = path.Split('/');
-                    HashSet<string> notified = new HashSet<string>();
-                    foreach (string[] pattern in subscriptions)
+                    Client[] connected;
+                    lock (clients) connected = clients.ToArray();
+                    foreach (Client client in connected)
                     {
-                        if (pattern.Length > segments.Length)
-                            continue;
-                        if (!pattern.Select((segment, i) => segment == "*" || segment == segments[i]).All(match => match))
-                            continue;
-                        string matched = string.Join("/", segments.Take(pattern.Length));
-                        if (notified.Add(matched))
-                            answers.Add(Reply(matched, Find(matched)));
+                        HashSet<string> notified = new HashSet<string>();
+                        foreach (string[] pattern in client.Subscriptions)
+                        {
+                            if (pattern.Length > segments.Length)
+                                continue;
+                            if (!pattern.Select((segment, i) => segment == "*" || segment == segments[i]).All(match => match))
+                                continue;
+                            string matched = string.Join("/", segments.Take(pattern.Length));
+                            if (notified.Add(matched))
+                                client.Send(Reply(matched, Find(matched)));
+                        }
                     }
                 }
                 else
                 {
-                    answers.Add(Error(400, "Unknown operation: " + op));
+                    sender.Send(Error(400, "Unknown operation: " + op));
                 }
             }
-            return answers;
         }
 
         private JToken Find(string path)
@@ -191,6 +193,25 @@ namespace Switcher
         private static string Error(int code, string message)
         {
             return new JObject(new JProperty("error", new JObject(new JProperty("code", code), new JProperty("message", message)))).ToString(Formatting.None);
+        }
+
+        // A connected client: its stream and the patterns it subscribed.
+        private class Client
+        {
+            public readonly NetworkStream Stream;
+            public readonly List<string[]> Subscriptions = new List<string[]>();
+
+            public Client(NetworkStream stream) { Stream = stream; }
+
+            public void Send(string text)
+            {
+                byte[] bytes = Encoding.UTF8.GetBytes(text + EOT);
+                lock (Stream)
+                {
+                    try { Stream.Write(bytes, 0, bytes.Length); }
+                    catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
+                }
+            }
         }
     }
 }

@@ -3,6 +3,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using libEvnenix;
 using Xunit;
@@ -20,6 +22,7 @@ namespace Evnenix.Tests
         public static readonly Host.Host Host;
         private static readonly ConcurrentDictionary<string, string> outputs = Recorded.Outputs;
         private static readonly List<string> messages = Recorded.Messages;
+        private static readonly TcpClient deviceSide;
 
         static Rig()
         {
@@ -38,6 +41,7 @@ namespace Evnenix.Tests
             };
             Eventually(() => Printed().Contains("init 0 0%") && Output("screen analog 2") == "3", 30000);
             Settle();
+            deviceSide = new TcpClient("127.0.0.1", Switcher.Port);
         }
 
         public static string Output(string key)
@@ -72,10 +76,12 @@ namespace Evnenix.Tests
             Eventually(() => { lock (messages) return messages.Skip(mark).Any(m => m.Contains(text)); }, 5000, "message " + text);
         }
 
-        // A change on the device side: stored by the switcher, which notifies the subscribed modules.
+        // A change on the device side, sent over a connection of its own: stored by the switcher, which notifies
+        // the subscribed modules.
         public static void Device(string path, string json)
         {
-            EvnenixInterface.send("{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + json + "}");
+            byte[] frame = Encoding.UTF8.GetBytes("{\"op\":\"replace\",\"path\":\"" + path + "\",\"value\":" + json + "}\u0004");
+            lock (deviceSide) deviceSide.GetStream().Write(frame, 0, frame.Length);
         }
 
         // A line typed into the host example.

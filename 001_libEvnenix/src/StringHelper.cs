@@ -25,7 +25,7 @@ namespace libEvnenix
         {
             if (string.IsNullOrEmpty(source)) return;
             string tmpStr = source.Replace("\"value\":", "").Replace("\"", "").Replace("[", "").Replace("]", "");
-            st.dataElts = tmpStr.Split(new char[] { ',' });
+            st.dataElts = tmpStr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         }
     }
 }

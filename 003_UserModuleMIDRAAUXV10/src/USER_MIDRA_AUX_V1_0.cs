@@ -157,6 +157,9 @@ namespace UserModule_MIDRA_AUX_V1_0
                     SENDTODEVICE (  __context__ , (CrestronString) EvnenixInterface.buildGetFunction( fullPath.ToString ()) ) ; 
                     } 
                 
+                __context__.SourceCodeLine = 187;
+                fullPath  .UpdateValue ( "DeviceObject/transition/$auxiliaryScreen/@items/"  + (CrestronString)AUXNAME  +"/control/@props/enablePresetToggle"  ) ; 
+                SENDTODEVICE (  __context__ , (CrestronString) EvnenixInterface.buildGetFunction( fullPath.ToString ()) ) ; 
                 __context__.SourceCodeLine = 188;
                 Functions.Delay( (int) ( 70 ) ) ; 
                 __context__.SourceCodeLine = 190;

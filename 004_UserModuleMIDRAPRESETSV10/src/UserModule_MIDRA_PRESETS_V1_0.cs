@@ -1357,6 +1357,8 @@ namespace UserModule_MIDRA_PRESETS_V1_0
             __context__.SourceCodeLine = 603;
             if ( Functions.TestForTrue  ( ( SAVINGMODE_FB.Value)  ) ) 
                 { 
+                __context__.SourceCodeLine = 604;
+                SAVINGMODE_FB.Value = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 605;
                 RESQUERY  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/preset/masterBank/control/save/@props/mode\", \"value\":\"SAVE_FROM_PRW\"}"  ) ; 
                 __context__.SourceCodeLine = 606;
@@ -1409,6 +1411,8 @@ namespace UserModule_MIDRA_PRESETS_V1_0
             __context__.SourceCodeLine = 622;
             if ( Functions.TestForTrue  ( ( SAVINGMODE_FB.Value)  ) ) 
                 { 
+                __context__.SourceCodeLine = 623;
+                SAVINGMODE_FB.Value = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 624;
                 RESQUERY  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/preset/masterBank/control/save/@props/mode\", \"value\":\"SAVE_FROM_PRG\"}"  ) ; 
                 __context__.SourceCodeLine = 625;

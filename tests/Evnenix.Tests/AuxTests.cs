@@ -7,13 +7,16 @@ namespace Evnenix.Tests
     public class AuxTests : RigTest
     {
         private const string Aux = "DeviceObject/$auxiliaryScreen/@items/1/";
+        private const string Toggle = "DeviceObject/transition/$auxiliaryScreen/@items/1/control/@props/enablePresetToggle";
 
         [Fact]
         public void RefreshAsksForTheAuxAndSetsItsOutputsFromTheReplies()
         {
             Rig.Feed(Rig.Frame(Aux + "control/@props/label", "\"Old\"") + Rig.Frame(Aux + "$preset/@items/UP/background/source/@props/content", "\"INPUT_9\"")
-                + Rig.Frame(Aux + "audio/control/directRouting/@props/source", "\"NONE\"") + Rig.Frame(Aux + "$preset/@items/UP/audio/status/@props/source", "\"NONE\""));
+                + Rig.Frame(Aux + "audio/control/directRouting/@props/source", "\"NONE\"") + Rig.Frame(Aux + "$preset/@items/UP/audio/status/@props/source", "\"NONE\"")
+                + Rig.Frame(Toggle, "true"));
             Rig.Expect("aux serial 5", "Old");
+            Rig.Expect("aux digital 3", "1");
             Rig.Expect("aux analog 0", "9");
             Rig.Expect("aux analog 1", "0");
             Rig.Expect("aux analog 2", "0");
@@ -26,7 +29,8 @@ namespace Evnenix.Tests
             Rig.Expect("aux analog 1", "201");
             Rig.Expect("aux analog 2", "2");
             Rig.Expect("aux analog 3", "102");
-            foreach (string path in new[] { Aux + "control/@props/label", "DeviceObject/transition/$auxiliaryScreen/@items/1/status/@props/transition",
+            Rig.Expect("aux digital 3", "0");
+            foreach (string path in new[] { Aux + "control/@props/label", Toggle, "DeviceObject/transition/$auxiliaryScreen/@items/1/status/@props/transition",
                 Aux + "$preset/@items/DOWN/background/source/@props/content", Aux + "$preset/@items/DOWN/audio/status/@props/source", Aux + "audio/control/@props/mode" })
                 Rig.ExpectFrame(mark, "\"" + path + "\"");
         }

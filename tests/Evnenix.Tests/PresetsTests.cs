@@ -102,17 +102,25 @@ namespace Evnenix.Tests
             Rig.Type("press presets 1");
             Rig.ExpectFrame(mark, "\"" + Master + "$slot/@items/2/status/shadow/@props/screenFilter\"");
             Rig.ExpectFrame(mark, "\"" + Master + "$slot/@items/2/status/shadow/@props/auxFilter\"");
+            Rig.Settle();
+            Assert.Equal(3, Rig.Since(mark).Count(frame => frame.Contains("/control/@props/xTake")));
+            Assert.DoesNotContain(Rig.Since(mark), frame => frame.Contains("@items//"));
             Rig.Type("analog presets 18 0");
             Rig.TypeSendingNothing("press presets 1");
 
             int printed = Rig.Printed().Length;
             Rig.Type("press presets 2");
+            Rig.Expect("presets digital 2", "1");
             Rig.Type("analog presets 18 2");
-            Rig.Type("analog presets 19 3");
-            Rig.Type("press presets 2");
-            Rig.Expect("presets digital 2", "0");
             Rig.ExpectFrame(mark, "\"path\":\"" + Master + "control/save/$slot/@items/2/@props/xRequest\", \"value\":true}");
+            Rig.Expect("presets digital 2", "0");
+            Rig.Type("analog presets 18 1");
+            Rig.ExpectFrame(mark, "\"path\":\"" + Master + "control/load/$slot/@items/1/$preset/@items/PREVIEW/@props/xRequest\", \"value\":true}");
+            Rig.Type("press presets 2");
+            Rig.Expect("presets digital 2", "1");
+            Rig.Type("analog presets 19 3");
             Rig.ExpectFrame(mark, "\"path\":\"" + Master + "control/save/$slot/@items/3/@props/xRequest\", \"value\":true}");
+            Rig.Expect("presets digital 2", "0");
             Assert.Equal(new[] { "SAVE_FROM_PRW", "SAVE_FROM_PRG" }, Rig.Since(mark).Where(frame => frame.Contains("control/save/@props/mode")).Select(frame => (string)JObject.Parse(frame)["value"]));
             Rig.Settle();
             Assert.DoesNotContain("error 400", Rig.Printed().Substring(printed));

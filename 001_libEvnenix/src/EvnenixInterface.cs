@@ -104,6 +104,7 @@ namespace libEvnenix
                                     {
                                         parserList[j].addNewCallback(newRegister.parserList[i].getCallback(k));
                                     }
+                                    break;
                                 }
                             }
 
@@ -214,9 +215,10 @@ namespace libEvnenix
             string value = "";
             try
             {
-                int valueStart = response.IndexOf("\"value\":") + ("\"value\":").Length;
+                int valueStart = response.IndexOf("\"value\":");
                 if (valueStart > -1)
                 {
+                    valueStart += ("\"value\":").Length;
                     int valueEnd = response.Length - valueStart - 1;
 
                     value = response.Substring(valueStart, valueEnd).Replace("@", "").Replace("$", "");
@@ -294,54 +296,61 @@ namespace libEvnenix
                         continue;
                     }
 
-                    if (currentMsg.Contains("Subscriptions"))
+                    try
                     {
-                        nbSubscriptionToProcess--;
-                        if (nbSubscriptionToProcess == 0 && onReady != null)
+                        if (currentMsg.Contains("Subscriptions"))
                         {
-                            onReady();
+                            nbSubscriptionToProcess--;
+                            if (nbSubscriptionToProcess == 0 && onReady != null)
+                            {
+                                onReady();
+                            }
+                            continue;
                         }
-                        continue;
-                    }
-                    else if (string.IsNullOrEmpty(currentMsg))
-                        continue;
+                        else if (string.IsNullOrEmpty(currentMsg))
+                            continue;
 
-                    if (currentMsg.Contains("DeviceObject/system/network/adapter/@props/mac"))
-                    {
-                        extractMac(currentMsg);
-                        if (serialNb.Length > 0) calculateAndCheckLicence();
-                    }
-                    else if (currentMsg.Contains("DeviceObject/system/serial/@props/serialNum"))
-                    {
-                        serialNb = extractResponseValue(currentMsg).Replace("\"", "");
-                        if (macAddress.Length > 0) calculateAndCheckLicence();
-                    }
-                    else if (currentMsg.Contains("{\"error\":{\"code\":"))
-                    {
-                        if (errorFn != null)
+                        if (currentMsg.Contains("DeviceObject/system/network/adapter/@props/mac"))
                         {
-                            ErrorsHandler err = ErrorsHandler.deserialize(currentMsg);
-                            ResponseStruct st = new ResponseStruct();
-                            st.dataElts = new string[2] { err.error.code, err.error.message };
-                            st.value = "ERROR";
-                            errorFn(st);
+                            extractMac(currentMsg);
+                            if (serialNb.Length > 0) calculateAndCheckLicence();
+                        }
+                        else if (currentMsg.Contains("DeviceObject/system/serial/@props/serialNum"))
+                        {
+                            serialNb = extractResponseValue(currentMsg).Replace("\"", "");
+                            if (macAddress.Length > 0) calculateAndCheckLicence();
+                        }
+                        else if (currentMsg.Contains("{\"error\":{\"code\":"))
+                        {
+                            if (errorFn != null)
+                            {
+                                ErrorsHandler err = ErrorsHandler.deserialize(currentMsg);
+                                ResponseStruct st = new ResponseStruct();
+                                st.dataElts = new string[2] { err.error.code, err.error.message };
+                                st.value = "ERROR";
+                                errorFn(st);
+                            }
+                            else
+                            {
+                                TdLogger.err("Evnenix Error: " + currentMsg);
+                            }
                         }
                         else
                         {
-                            TdLogger.err("Evnenix Error: " + currentMsg);
+                            bool parserFound = false;
+                            for (int i = 0; parserList != null && i < parserList.Count; i++)
+                            {
+                                parserFound = (parserFound | parserList[i].retrieveDataResp(currentMsg));
+                                if (parserFound)
+                                    break;
+                            }
+                            if (!parserFound)
+                                CrestronConsole.PrintLine("Not handled:" + currentMsg);
                         }
                     }
-                    else
+                    catch (Exception e)
                     {
-                        bool parserFound = false;
-                        for (int i = 0; parserList != null && i < parserList.Count; i++)
-                        {
-                            parserFound = (parserFound | parserList[i].retrieveDataResp(currentMsg));
-                            if (parserFound)
-                                break;
-                        }
-                        if (!parserFound)
-                            CrestronConsole.PrintLine("Not handled:" + currentMsg);
+                        TdLogger.err("Could not process frame: " + currentMsg + "\n" + e.Message);
                     }
                 }
                 processBusy = false;
@@ -421,7 +430,10 @@ namespace libEvnenix
             if (client == null)
                 client = new Tcp(ip, port, bufferSize, newConnectionState, processData);
             else
+            {
                 client.disconnect();
+                client.setIPAddress(ip);
+            }
 
             return client.connect();
         }

@@ -78,7 +78,7 @@ namespace libEvnenix
 
             if (sb.Length > 0)
             {
-                tmpElts.Add(sb.ToString().Substring(0, sb.Length - 2));
+                tmpElts.Add(sb.ToString().Substring(0, sb.Length - 1));
             }
 
             templateElts = tmpElts.ToArray();
@@ -114,19 +114,21 @@ namespace libEvnenix
                             catch (System.Exception e)
                             {
                                 TdLogger.err("Exception :" + e.Message);
+                                ret = dataLists.status = false;
                                 break;
                             }
                         }
 
-                        int startIndex = input.IndexOf(VALUE_TAG) + VALUE_TAG.Length;
+                        dataLists.frame = input;
+                        int startIndex = input.IndexOf(VALUE_TAG);
                         if (startIndex > -1)
                         {
+                            startIndex += VALUE_TAG.Length;
                             int endIndex = input.Length - startIndex - 1;
                             dataLists.value = input.Substring(startIndex, endIndex).Replace("@", "").Replace("$", "");
-                            dataLists.frame = input;
                         }
 
-                        for (int i = 0; i < callbackLists.Count; i++)
+                        for (int i = 0; i < callbackLists.Count & ret; i++)
                         {
                             try
                             {
@@ -143,6 +145,7 @@ namespace libEvnenix
                 catch (System.Exception e)
                 {
                     TdLogger.err("Could not parse incoming data: " + e.Message);
+                    ret = false;
                 }
             }
             return ret;

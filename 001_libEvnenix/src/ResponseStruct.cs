@@ -32,7 +32,7 @@ namespace libEvnenix
 
         public string getElt(ushort index)
         {
-            if (index >= dataElts.Length)
+            if (index >= count)
             {
                 TdLogger.err("Wrong dataElts index:" + (index + 1));
                 return "";

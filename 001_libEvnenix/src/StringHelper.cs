@@ -10,6 +10,7 @@ namespace libEvnenix
             if (string.IsNullOrEmpty(source) || string.IsNullOrEmpty(toReplace) || replacement == null)
             {
                 TdLogger.err("StringHelper.replace() => Wrong parameter");
+                return source;
             }
 
             return source.Replace(toReplace, replacement);

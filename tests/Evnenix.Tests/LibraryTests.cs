@@ -190,6 +190,8 @@ namespace Evnenix.Tests
             Assert.Equal(new[] { "A B \"v1\"", "C D 2" }, first.Select(r => string.Join(" ", r.dataElts) + " " + r.value));
             Assert.Equal(2, second.Count);
             Assert.Empty(later);
+            Rig.Feed("{\"path\":\"DeviceObject/probe/E/@items/F/@props/x\"}\u0004");
+            Assert.Equal("E F ", string.Join(" ", first.Last().dataElts) + " " + first.Last().value);
 
             string frame = "{\"path\":\"DeviceObject/nothing/@props/y\",\"value\":1}";
             Rig.Feed(frame + "\u0004");
@@ -201,9 +203,11 @@ namespace Evnenix.Tests
         {
             BlockingCollection<ResponseStruct> errors = new BlockingCollection<ResponseStruct>();
             EvnenixInterface.ErrorFct host = EvnenixInterface.errorFn;
-            EvnenixInterface.errorFn = errors.Add;
             try
             {
+                EvnenixInterface.errorFn = response => { throw new InvalidOperationException("host failed"); };
+                Rig.Feed("{\"error\":{\"code\":500,\"message\":\"first\"}}\u0004");
+                EvnenixInterface.errorFn = errors.Add;
                 EvnenixInterface.send(EvnenixInterface.buildGetFunction("DeviceObject/nowhere"));
                 ResponseStruct error;
                 Assert.True(errors.TryTake(out error, 5000));

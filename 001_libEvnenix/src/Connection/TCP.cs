@@ -126,7 +126,8 @@ namespace libEvnenix.Connection
 		public void finalize ()
 		{
 			disconnect ();
-			client.Dispose ();
+			if (client != null)
+				client.Dispose ();
 			client = null;
 		}
 

@@ -368,6 +368,10 @@ namespace UserModule_MIDRA_PRESETS_V1_0
                        MakeString ( RESQUERY , "DeviceObject/preset/auxBank/$slot/@items/{0:d}/control/@props/label" , (short)PRESETIDX ) ; 
                        __context__.SourceCodeLine = 270;
                        SENDTODEVICE ( __context__ , libEvnenix.EvnenixInterface.buildGetFunction( RESQUERY.ToString())) ; 
+                       MakeString ( RESQUERY , "DeviceObject/preset/auxBank/$slot/@items/{0:d}/status/@props/screenWidth" , (short)PRESETIDX ) ; 
+                       SENDTODEVICE ( __context__ , libEvnenix.EvnenixInterface.buildGetFunction( RESQUERY.ToString())) ; 
+                       MakeString ( RESQUERY , "DeviceObject/preset/auxBank/$slot/@items/{0:d}/status/@props/screenHeight" , (short)PRESETIDX ) ; 
+                       SENDTODEVICE ( __context__ , libEvnenix.EvnenixInterface.buildGetFunction( RESQUERY.ToString())) ; 
                        } 
                     
                    
@@ -698,7 +702,7 @@ namespace UserModule_MIDRA_PRESETS_V1_0
                __context__.SourceCodeLine = 379;
                ISAUX = (ushort) ( Functions.Not( Functions.Find( "$auxiliaryScreen" , ID )) ) ; 
                __context__.SourceCodeLine = 380;
-               ISPRW = (ushort) ( Functions.Find( "DOWN" , RESP.dataElts[2] ) ) ; 
+               ISPRW = (ushort) ( Functions.Find( RESP.dataElts[2] , (ISAUX != 0 ? SCREENTBARPOSITIONLIST : AUXTBARPOSITIONLIST)[ Functions.Atoi( RESP.dataElts[1] ) ] .PREVIEW ) ) ; 
                
                __context__.SourceCodeLine = 382;
                SCREENIDX = (ushort) ( Functions.Atoi( RESP.dataElts[1] ) ) ; 
@@ -760,6 +764,8 @@ namespace UserModule_MIDRA_PRESETS_V1_0
         
     public void PRESETISSHADOWCALLBACK (  libEvnenix.ResponseStruct RESP ) 
         { 
+        ushort PRESETIDX = 0;
+        
         CrestronString ADDR;
         ADDR  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingANSI, 256, this );
         
@@ -769,17 +775,17 @@ namespace UserModule_MIDRA_PRESETS_V1_0
            try 
                { 
                __context__.SourceCodeLine = 405;
-               Functions.Atoi( RESP.dataElts[0] ) ; 
+               PRESETIDX = (ushort) ( Functions.Atoi( RESP.dataElts[0] ) ) ; 
                
                __context__.SourceCodeLine = 406;
                if ( Functions.TestForTrue  ( ( libEvnenix.EvnenixInterface.isValueTrue( RESP.value .ToString()))  ) ) 
                    { 
                    __context__.SourceCodeLine = 408;
-                   ADDR  .UpdateValue ( "DeviceObject/preset/masterBank/$slot/@items/" + Functions.ItoA( (int)( MASTERPREVPRESET_CMD[ 1 ] .UshortValue ) ) + "/status/shadow/@props/screenFilter"  ) ; 
+                   ADDR  .UpdateValue ( "DeviceObject/preset/masterBank/$slot/@items/" + Functions.ItoA( (int)( PRESETIDX ) ) + "/status/shadow/@props/screenFilter"  ) ; 
                    __context__.SourceCodeLine = 409;
                    SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( ADDR.ToString())) ; 
                    __context__.SourceCodeLine = 410;
-                   ADDR  .UpdateValue ( "DeviceObject/preset/masterBank/$slot/@items/" + Functions.ItoA( (int)( MASTERPREVPRESET_CMD[ 1 ] .UshortValue ) ) + "/status/shadow/@props/auxFilter"  ) ; 
+                   ADDR  .UpdateValue ( "DeviceObject/preset/masterBank/$slot/@items/" + Functions.ItoA( (int)( PRESETIDX ) ) + "/status/shadow/@props/auxFilter"  ) ; 
                    __context__.SourceCodeLine = 411;
                    SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( ADDR.ToString())) ; 
                    } 
@@ -787,11 +793,11 @@ namespace UserModule_MIDRA_PRESETS_V1_0
                else 
                    { 
                    __context__.SourceCodeLine = 415;
-                   ADDR  .UpdateValue ( "DeviceObject/preset/masterBank/$slot/@items/" + Functions.ItoA( (int)( MASTERPREVPRESET_CMD[ 1 ] .UshortValue ) ) + "/status/@props/screenFilter"  ) ; 
+                   ADDR  .UpdateValue ( "DeviceObject/preset/masterBank/$slot/@items/" + Functions.ItoA( (int)( PRESETIDX ) ) + "/status/@props/screenFilter"  ) ; 
                    __context__.SourceCodeLine = 416;
                    SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( ADDR.ToString())) ; 
                    __context__.SourceCodeLine = 417;
-                   ADDR  .UpdateValue ( "DeviceObject/preset/masterBank/$slot/@items/" + Functions.ItoA( (int)( MASTERPREVPRESET_CMD[ 1 ] .UshortValue ) ) + "/status/@props/auxFilter"  ) ; 
+                   ADDR  .UpdateValue ( "DeviceObject/preset/masterBank/$slot/@items/" + Functions.ItoA( (int)( PRESETIDX ) ) + "/status/@props/auxFilter"  ) ; 
                    __context__.SourceCodeLine = 418;
                    SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( ADDR.ToString())) ; 
                    } 
@@ -1017,6 +1023,9 @@ namespace UserModule_MIDRA_PRESETS_V1_0
         int __FN_FORSTEP_VAL__3 = (int)1; 
         for ( INDEX  = __FN_FORSTART_VAL__3; (__FN_FORSTEP_VAL__3 > 0)  ? ( (INDEX  >= __FN_FORSTART_VAL__3) && (INDEX  <= __FN_FOREND_VAL__3) ) : ( (INDEX  <= __FN_FORSTART_VAL__3) && (INDEX  >= __FN_FOREND_VAL__3) ) ; INDEX  += (ushort)__FN_FORSTEP_VAL__3) 
             { 
+            __context__.SourceCodeLine = 508;
+            QUERY  .UpdateValue ( "DeviceObject/transition/$screen/@items/" + Functions.ItoA( (int)( INDEX ) ) + "/status/@props/tbarPosition"  ) ; 
+            SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( QUERY.ToString())) ; 
             __context__.SourceCodeLine = 509;
             QUERY  .UpdateValue ( "DeviceObject/$screen/@items/" + Functions.ItoA( (int)( INDEX ) ) + "/$preset/@items/DOWN/status/@props/memoryId"  ) ; 
             __context__.SourceCodeLine = 510;
@@ -1042,6 +1051,9 @@ namespace UserModule_MIDRA_PRESETS_V1_0
         int __FN_FORSTEP_VAL__4 = (int)1; 
         for ( INDEX  = __FN_FORSTART_VAL__4; (__FN_FORSTEP_VAL__4 > 0)  ? ( (INDEX  >= __FN_FORSTART_VAL__4) && (INDEX  <= __FN_FOREND_VAL__4) ) : ( (INDEX  <= __FN_FORSTART_VAL__4) && (INDEX  >= __FN_FOREND_VAL__4) ) ; INDEX  += (ushort)__FN_FORSTEP_VAL__4) 
             { 
+            __context__.SourceCodeLine = 519;
+            QUERY  .UpdateValue ( "DeviceObject/transition/$auxiliaryScreen/@items/" + Functions.ItoA( (int)( INDEX ) ) + "/status/@props/tbarPosition"  ) ; 
+            SENDTODEVICE (  __context__ , libEvnenix.EvnenixInterface.buildGetFunction( QUERY.ToString())) ; 
             __context__.SourceCodeLine = 520;
             QUERY  .UpdateValue ( "DeviceObject/$auxiliaryScreen/@items/" + Functions.ItoA( (int)( INDEX ) ) + "/$preset/@items/DOWN/status/@props/memoryId"  ) ; 
             __context__.SourceCodeLine = 521;

@@ -5,7 +5,8 @@ using Xunit;
 namespace Evnenix.Tests
 {
     // The presets module as the host example creates it. The switcher holds screen presets 1-3, aux presets 1-2
-    // and master presets 1-2 (2 a shadow); screen 1 last loaded 2 into DOWN and 1 into UP, aux 1 5 and 4.
+    // and master presets 1-2 (2 a shadow); screen 1 last loaded 2 into DOWN and 1 into UP, aux 1 5 and 4. Screen 1's
+    // T-bar sits at 1, so DOWN is its preview; aux 1's at 0, so UP is its preview.
     public class PresetsTests : RigTest
     {
         private const string Bank = "DeviceObject/preset/bank/$slot/@items/";
@@ -30,7 +31,7 @@ namespace Evnenix.Tests
             Rig.Expect("presets serial 620", "Show start");
             Rig.Expect("presets serial 520", "Aux full");
             Rig.Expect("presets analog 0", "2");
-            Assert.Equal(new[] { "1", "1", "1", "1", "5", "4" }, new[] { "digital 3", "digital 103", "digital 204", "analog 4", "analog 8", "analog 13" }.Select(o => Rig.Output("presets " + o)));
+            Assert.Equal(new[] { "1", "1", "1", "1", "4", "5" }, new[] { "digital 3", "digital 103", "digital 204", "analog 4", "analog 8", "analog 13" }.Select(o => Rig.Output("presets " + o)));
             foreach (string path in new[] { Bank + "100/status/@props/isValid", "DeviceObject/preset/auxBank/$slot/@items/100/status/@props/isValid",
                 Master + "$slot/@items/50/status/@props/isValid", "DeviceObject/$screen/@items/4/$preset/@items/UP/status/@props/isModified",
                 "DeviceObject/$auxiliaryScreen/@items/5/$preset/@items/DOWN/status/@props/memoryId" })
@@ -146,6 +147,7 @@ namespace Evnenix.Tests
             Rig.Expect("presets digital 261", "1");
             Rig.Device("DeviceObject/$auxiliaryScreen/@items/1/$preset/@items/DOWN/status/@props/isModified", "true");
             Rig.Expect("presets digital 266", "1");
+            Rig.Device("DeviceObject/transition/$screen/@items/1/status/@props/tbarPosition", "1");
         }
     }
 }

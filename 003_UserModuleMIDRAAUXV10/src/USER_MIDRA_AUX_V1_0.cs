@@ -881,9 +881,13 @@ private void SETAUDIOLAYERSOURCE ( SplusExecutionContext __context__, CrestronSt
             }
         
         __context__.SourceCodeLine = 412;
-        stl  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$auxiliaryScreen/@items/"  + (CrestronString)AUXNAME  + "/$preset/@items/" + POSITION + "/audio/control/@props/source" + "\", \"value\":\"" + AUDVAL + "\"}"  ) ; 
-        __context__.SourceCodeLine = 413;
-        SENDTODEVICE (  __context__ , stl) ; 
+        if ( Functions.TestForTrue  ( ( Functions.Length( AUDVAL ))  ) ) 
+            { 
+            stl  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$auxiliaryScreen/@items/"  + (CrestronString)AUXNAME  + "/$preset/@items/" + POSITION + "/audio/control/@props/source" + "\", \"value\":\"" + AUDVAL + "\"}"  ) ; 
+            __context__.SourceCodeLine = 413;
+            SENDTODEVICE (  __context__ , stl) ; 
+            } 
+        
         __context__.SourceCodeLine = 414;
         UPDATELAYER (  __context__  ) ; 
         

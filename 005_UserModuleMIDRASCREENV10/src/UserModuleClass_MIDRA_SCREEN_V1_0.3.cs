@@ -670,9 +670,13 @@ namespace UserModule_MIDRA_SCREEN_V1_0
                 }
             
             __context__.SourceCodeLine = 856;
-            BODY  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$screen/@items/" + (CrestronString) SCREENNAME + "/$preset/@items/" + POSITION + "/audio/control/@props/source\", \"value\":\"" + OUTPUT + "\"}"  ) ; 
-            __context__.SourceCodeLine = 857;
-            SENDTODEVICE (  __context__ , BODY) ; 
+            if ( Functions.TestForTrue  ( ( Functions.Length( OUTPUT ))  ) ) 
+                { 
+                BODY  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/$screen/@items/" + (CrestronString) SCREENNAME + "/$preset/@items/" + POSITION + "/audio/control/@props/source\", \"value\":\"" + OUTPUT + "\"}"  ) ; 
+                __context__.SourceCodeLine = 857;
+                SENDTODEVICE (  __context__ , BODY) ; 
+                } 
+            
             __context__.SourceCodeLine = 858;
             UPDATELAYER (  __context__  ) ; 
             
@@ -721,7 +725,7 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             __context__.SourceCodeLine = 876;
             LOG (  __context__ , "screen-displayMessage()", MSG ) ; 
             __context__.SourceCodeLine = 877;
-            ushort __FN_FOREND_VAL__1 = (ushort) ( (RESP.count - 1) ) ; 
+            int __FN_FOREND_VAL__1 = (int) ( (RESP.count - 1) ) ; 
             ushort __FN_DOFOR_INDEX__1 = (ushort) ( 0 ) ; 
             for ( J  = __FN_DOFOR_INDEX__1; (int)__FN_DOFOR_INDEX__1 >= (int)0 ? J  <= __FN_FOREND_VAL__1 : J  >= __FN_FOREND_VAL__1; J  += (ushort)((int)1)) 
                 { 

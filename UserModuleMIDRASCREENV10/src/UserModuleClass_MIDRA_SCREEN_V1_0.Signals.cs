@@ -48,17 +48,17 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             }
             // Single digital inputs take indices 0 to 3. The number passed to the constructor is
             // reused as the key in m_DigitalInputList.
-            REFRESHINFOS = new Crestron.Logos.SplusObjects.DigitalInput( 0, this );
-            m_DigitalInputList.Add( 0, REFRESHINFOS );
+            REFRESHINFOS = new Crestron.Logos.SplusObjects.DigitalInput( REFRESHINFOS__DigitalInput__, this );
+            m_DigitalInputList.Add( REFRESHINFOS__DigitalInput__, REFRESHINFOS );
             
-            TAKE_CMD = new Crestron.Logos.SplusObjects.DigitalInput( 1, this );
-            m_DigitalInputList.Add( 1, TAKE_CMD );
+            TAKE_CMD = new Crestron.Logos.SplusObjects.DigitalInput( TAKE_CMD__DigitalInput__, this );
+            m_DigitalInputList.Add( TAKE_CMD__DigitalInput__, TAKE_CMD );
             
-            CUT_CMD = new Crestron.Logos.SplusObjects.DigitalInput( 2, this );
-            m_DigitalInputList.Add( 2, CUT_CMD );
+            CUT_CMD = new Crestron.Logos.SplusObjects.DigitalInput( CUT_CMD__DigitalInput__, this );
+            m_DigitalInputList.Add( CUT_CMD__DigitalInput__, CUT_CMD );
             
-            TAKE_ENABLETOGGLEMODE_CMD = new Crestron.Logos.SplusObjects.DigitalInput( 3, this );
-            m_DigitalInputList.Add( 3, TAKE_ENABLETOGGLEMODE_CMD );
+            TAKE_ENABLETOGGLEMODE_CMD = new Crestron.Logos.SplusObjects.DigitalInput( TAKE_ENABLETOGGLEMODE_CMD__DigitalInput__, this );
+            m_DigitalInputList.Add( TAKE_ENABLETOGGLEMODE_CMD__DigitalInput__, TAKE_ENABLETOGGLEMODE_CMD );
             
             // Array members use the three-argument constructor: the member's own index, then the
             // array's first index, then the owner. For example, i = 2 puts a signal with index 6
@@ -68,8 +68,8 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             {
                 // The slot is i+1 because InOutArray is addressed from 1. This loop never assigns
                 // slot 0, so valid slots run from 1 to 8.
-                ENABLEPREVBORDER_CMD[i+1] = new Crestron.Logos.SplusObjects.DigitalInput( 4 + i, 4, this );
-                m_DigitalInputList.Add( 4 + i, ENABLEPREVBORDER_CMD[i+1] );
+                ENABLEPREVBORDER_CMD[i+1] = new Crestron.Logos.SplusObjects.DigitalInput( ENABLEPREVBORDER_CMD__DigitalInput__ + i, ENABLEPREVBORDER_CMD__DigitalInput__, this );
+                m_DigitalInputList.Add( ENABLEPREVBORDER_CMD__DigitalInput__ + i, ENABLEPREVBORDER_CMD[i+1] );
             }
             
             // The disable-preview-border block follows the enable block directly: indices 12 to 19
@@ -77,13 +77,12 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             DISABLEPREVBORDER_CMD = new InOutArray<DigitalInput>( 8, this );
             for( uint i = 0; i < 8; i++ )
             {
-                DISABLEPREVBORDER_CMD[i+1] = new Crestron.Logos.SplusObjects.DigitalInput( 12 + i, 12, this );
-                m_DigitalInputList.Add( 12 + i, DISABLEPREVBORDER_CMD[i+1] );
+                DISABLEPREVBORDER_CMD[i+1] = new Crestron.Logos.SplusObjects.DigitalInput( DISABLEPREVBORDER_CMD__DigitalInput__ + i, DISABLEPREVBORDER_CMD__DigitalInput__, this );
+                m_DigitalInputList.Add( DISABLEPREVBORDER_CMD__DigitalInput__ + i, DISABLEPREVBORDER_CMD[i+1] );
             }
             
-            // From here the starting index comes from a named constant rather than a literal. That
-            // one constant supplies the member index offset, the base and the list key, so all
-            // three stay consistent if it changes.
+            // Each array's named constant supplies the member index offset, the base and the list
+            // key, so all three stay consistent if it changes.
             ENABLEPROGBORDER_CMD = new InOutArray<DigitalInput>( 8, this );
             for( uint i = 0; i < 8; i++ )
             {
@@ -102,17 +101,17 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             
             // Outputs are numbered in their own list starting from 0. Digital output 0 and digital
             // input 0 are therefore distinct signals in separate lists.
-            BUSY = new Crestron.Logos.SplusObjects.DigitalOutput( 0, this );
-            m_DigitalOutputList.Add( 0, BUSY );
+            BUSY = new Crestron.Logos.SplusObjects.DigitalOutput( BUSY__DigitalOutput__, this );
+            m_DigitalOutputList.Add( BUSY__DigitalOutput__, BUSY );
             
-            TAKE_FB = new Crestron.Logos.SplusObjects.DigitalOutput( 1, this );
-            m_DigitalOutputList.Add( 1, TAKE_FB );
+            TAKE_FB = new Crestron.Logos.SplusObjects.DigitalOutput( TAKE_FB__DigitalOutput__, this );
+            m_DigitalOutputList.Add( TAKE_FB__DigitalOutput__, TAKE_FB );
             
-            IS_AVAILABLE_FB = new Crestron.Logos.SplusObjects.DigitalOutput( 2, this );
-            m_DigitalOutputList.Add( 2, IS_AVAILABLE_FB );
+            IS_AVAILABLE_FB = new Crestron.Logos.SplusObjects.DigitalOutput( IS_AVAILABLE_FB__DigitalOutput__, this );
+            m_DigitalOutputList.Add( IS_AVAILABLE_FB__DigitalOutput__, IS_AVAILABLE_FB );
             
-            TAKE_TOGGLEMODEENABLED_FB = new Crestron.Logos.SplusObjects.DigitalOutput( 3, this );
-            m_DigitalOutputList.Add( 3, TAKE_TOGGLEMODEENABLED_FB );
+            TAKE_TOGGLEMODEENABLED_FB = new Crestron.Logos.SplusObjects.DigitalOutput( TAKE_TOGGLEMODEENABLED_FB__DigitalOutput__, this );
+            m_DigitalOutputList.Add( TAKE_TOGGLEMODEENABLED_FB__DigitalOutput__, TAKE_TOGGLEMODEENABLED_FB );
             
             // Preview-border feedback uses output indices 4 to 11, the same numbers as the
             // enable-preview-border inputs but in the output list. Output members take only an
@@ -120,8 +119,8 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             PREVBORDERENABLED_FB = new InOutArray<DigitalOutput>( 8, this );
             for( uint i = 0; i < 8; i++ )
             {
-                PREVBORDERENABLED_FB[i+1] = new Crestron.Logos.SplusObjects.DigitalOutput( 4 + i, this );
-                m_DigitalOutputList.Add( 4 + i, PREVBORDERENABLED_FB[i+1] );
+                PREVBORDERENABLED_FB[i+1] = new Crestron.Logos.SplusObjects.DigitalOutput( PREVBORDERENABLED_FB__DigitalOutput__ + i, this );
+                m_DigitalOutputList.Add( PREVBORDERENABLED_FB__DigitalOutput__ + i, PREVBORDERENABLED_FB[i+1] );
             }
             
             // Program-border feedback occupies outputs 12 to 19. For example, i = 0 yields slot 1
@@ -129,45 +128,45 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             PROGBORDERENABLED_FB = new InOutArray<DigitalOutput>( 8, this );
             for( uint i = 0; i < 8; i++ )
             {
-                PROGBORDERENABLED_FB[i+1] = new Crestron.Logos.SplusObjects.DigitalOutput( 12 + i, this );
-                m_DigitalOutputList.Add( 12 + i, PROGBORDERENABLED_FB[i+1] );
+                PROGBORDERENABLED_FB[i+1] = new Crestron.Logos.SplusObjects.DigitalOutput( PROGBORDERENABLED_FB__DigitalOutput__ + i, this );
+                m_DigitalOutputList.Add( PROGBORDERENABLED_FB__DigitalOutput__ + i, PROGBORDERENABLED_FB[i+1] );
             }
             
             // Single analog inputs hold indices 0 to 10 in m_AnalogInputList. The order is preview
             // background, preview foreground source, top and left, then the same four for program,
             // then the three audio inputs.
-            PRVBGSOURCE_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 0, this );
-            m_AnalogInputList.Add( 0, PRVBGSOURCE_CMD );
+            PRVBGSOURCE_CMD = new Crestron.Logos.SplusObjects.AnalogInput( PRVBGSOURCE_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( PRVBGSOURCE_CMD__AnalogSerialInput__, PRVBGSOURCE_CMD );
             
-            PRVFGSOURCE_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 1, this );
-            m_AnalogInputList.Add( 1, PRVFGSOURCE_CMD );
+            PRVFGSOURCE_CMD = new Crestron.Logos.SplusObjects.AnalogInput( PRVFGSOURCE_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( PRVFGSOURCE_CMD__AnalogSerialInput__, PRVFGSOURCE_CMD );
             
-            PRVFGTOP_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 2, this );
-            m_AnalogInputList.Add( 2, PRVFGTOP_CMD );
+            PRVFGTOP_CMD = new Crestron.Logos.SplusObjects.AnalogInput( PRVFGTOP_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( PRVFGTOP_CMD__AnalogSerialInput__, PRVFGTOP_CMD );
             
-            PRVFGLEFT_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 3, this );
-            m_AnalogInputList.Add( 3, PRVFGLEFT_CMD );
+            PRVFGLEFT_CMD = new Crestron.Logos.SplusObjects.AnalogInput( PRVFGLEFT_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( PRVFGLEFT_CMD__AnalogSerialInput__, PRVFGLEFT_CMD );
             
-            PRGBGSOURCE_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 4, this );
-            m_AnalogInputList.Add( 4, PRGBGSOURCE_CMD );
+            PRGBGSOURCE_CMD = new Crestron.Logos.SplusObjects.AnalogInput( PRGBGSOURCE_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( PRGBGSOURCE_CMD__AnalogSerialInput__, PRGBGSOURCE_CMD );
             
-            PRGFGSOURCE_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 5, this );
-            m_AnalogInputList.Add( 5, PRGFGSOURCE_CMD );
+            PRGFGSOURCE_CMD = new Crestron.Logos.SplusObjects.AnalogInput( PRGFGSOURCE_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( PRGFGSOURCE_CMD__AnalogSerialInput__, PRGFGSOURCE_CMD );
             
-            PRGFGTOP_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 6, this );
-            m_AnalogInputList.Add( 6, PRGFGTOP_CMD );
+            PRGFGTOP_CMD = new Crestron.Logos.SplusObjects.AnalogInput( PRGFGTOP_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( PRGFGTOP_CMD__AnalogSerialInput__, PRGFGTOP_CMD );
             
-            PRGFGLEFT_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 7, this );
-            m_AnalogInputList.Add( 7, PRGFGLEFT_CMD );
+            PRGFGLEFT_CMD = new Crestron.Logos.SplusObjects.AnalogInput( PRGFGLEFT_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( PRGFGLEFT_CMD__AnalogSerialInput__, PRGFGLEFT_CMD );
             
-            AUDIO_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 8, this );
-            m_AnalogInputList.Add( 8, AUDIO_CMD );
+            AUDIO_CMD = new Crestron.Logos.SplusObjects.AnalogInput( AUDIO_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( AUDIO_CMD__AnalogSerialInput__, AUDIO_CMD );
             
-            AUDIO_PREVIEW_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 9, this );
-            m_AnalogInputList.Add( 9, AUDIO_PREVIEW_CMD );
+            AUDIO_PREVIEW_CMD = new Crestron.Logos.SplusObjects.AnalogInput( AUDIO_PREVIEW_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( AUDIO_PREVIEW_CMD__AnalogSerialInput__, AUDIO_PREVIEW_CMD );
             
-            AUDIO_PROGRAM_CMD = new Crestron.Logos.SplusObjects.AnalogInput( 10, this );
-            m_AnalogInputList.Add( 10, AUDIO_PROGRAM_CMD );
+            AUDIO_PROGRAM_CMD = new Crestron.Logos.SplusObjects.AnalogInput( AUDIO_PROGRAM_CMD__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( AUDIO_PROGRAM_CMD__AnalogSerialInput__, AUDIO_PROGRAM_CMD );
             
             // Preview layer sources begin right after the single analog inputs, at 11. For
             // example, i = 7 gives slot 8 and index 18, and the base argument stays 11 for every
@@ -175,8 +174,8 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             PRVSOURCE_CMD = new InOutArray<AnalogInput>( 8, this );
             for( uint i = 0; i < 8; i++ )
             {
-                PRVSOURCE_CMD[i+1] = new Crestron.Logos.SplusObjects.AnalogInput( 11 + i, 11, this );
-                m_AnalogInputList.Add( 11 + i, PRVSOURCE_CMD[i+1] );
+                PRVSOURCE_CMD[i+1] = new Crestron.Logos.SplusObjects.AnalogInput( PRVSOURCE_CMD__AnalogSerialInput__ + i, PRVSOURCE_CMD__AnalogSerialInput__, this );
+                m_AnalogInputList.Add( PRVSOURCE_CMD__AnalogSerialInput__ + i, PRVSOURCE_CMD[i+1] );
             }
             
             // Each later array starts at its own named constant, which also serves as its base.
@@ -264,46 +263,45 @@ namespace UserModule_MIDRA_SCREEN_V1_0
                 m_AnalogInputList.Add( IMG_BACKGROUND_CMD__AnalogSerialInput__ + i, IMG_BACKGROUND_CMD[i+1] );
             }
             
-            // Analog feedback outputs 0 to 12 use literal indices in m_AnalogOutputList. From the
-            // preview foreground height onward, indices come from named constants.
-            SCREENWIDTH_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 0, this );
-            m_AnalogOutputList.Add( 0, SCREENWIDTH_FB );
+            // Analog feedback outputs take indices 0 to 17 in m_AnalogOutputList.
+            SCREENWIDTH_FB = new Crestron.Logos.SplusObjects.AnalogOutput( SCREENWIDTH_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( SCREENWIDTH_FB__AnalogSerialOutput__, SCREENWIDTH_FB );
             
-            SCREENHEIGHT_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 1, this );
-            m_AnalogOutputList.Add( 1, SCREENHEIGHT_FB );
+            SCREENHEIGHT_FB = new Crestron.Logos.SplusObjects.AnalogOutput( SCREENHEIGHT_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( SCREENHEIGHT_FB__AnalogSerialOutput__, SCREENHEIGHT_FB );
             
-            LAYERCOUNT_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 2, this );
-            m_AnalogOutputList.Add( 2, LAYERCOUNT_FB );
+            LAYERCOUNT_FB = new Crestron.Logos.SplusObjects.AnalogOutput( LAYERCOUNT_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( LAYERCOUNT_FB__AnalogSerialOutput__, LAYERCOUNT_FB );
             
-            PRVBGSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 3, this );
-            m_AnalogOutputList.Add( 3, PRVBGSOURCE_FB );
+            PRVBGSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRVBGSOURCE_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRVBGSOURCE_FB__AnalogSerialOutput__, PRVBGSOURCE_FB );
             
-            PRGBGSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 4, this );
-            m_AnalogOutputList.Add( 4, PRGBGSOURCE_FB );
+            PRGBGSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRGBGSOURCE_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRGBGSOURCE_FB__AnalogSerialOutput__, PRGBGSOURCE_FB );
             
-            PRVFGSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 5, this );
-            m_AnalogOutputList.Add( 5, PRVFGSOURCE_FB );
+            PRVFGSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRVFGSOURCE_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRVFGSOURCE_FB__AnalogSerialOutput__, PRVFGSOURCE_FB );
             
-            PRGFGSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 6, this );
-            m_AnalogOutputList.Add( 6, PRGFGSOURCE_FB );
+            PRGFGSOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRGFGSOURCE_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRGFGSOURCE_FB__AnalogSerialOutput__, PRGFGSOURCE_FB );
             
-            PRVFGTOP_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 7, this );
-            m_AnalogOutputList.Add( 7, PRVFGTOP_FB );
+            PRVFGTOP_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRVFGTOP_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRVFGTOP_FB__AnalogSerialOutput__, PRVFGTOP_FB );
             
-            PRGFGTOP_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 8, this );
-            m_AnalogOutputList.Add( 8, PRGFGTOP_FB );
+            PRGFGTOP_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRGFGTOP_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRGFGTOP_FB__AnalogSerialOutput__, PRGFGTOP_FB );
             
-            PRVFGLEFT_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 9, this );
-            m_AnalogOutputList.Add( 9, PRVFGLEFT_FB );
+            PRVFGLEFT_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRVFGLEFT_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRVFGLEFT_FB__AnalogSerialOutput__, PRVFGLEFT_FB );
             
-            PRGFGLEFT_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 10, this );
-            m_AnalogOutputList.Add( 10, PRGFGLEFT_FB );
+            PRGFGLEFT_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRGFGLEFT_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRGFGLEFT_FB__AnalogSerialOutput__, PRGFGLEFT_FB );
             
-            PRVFGWIDTH_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 11, this );
-            m_AnalogOutputList.Add( 11, PRVFGWIDTH_FB );
+            PRVFGWIDTH_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRVFGWIDTH_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRVFGWIDTH_FB__AnalogSerialOutput__, PRVFGWIDTH_FB );
             
-            PRGFGWIDTH_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 12, this );
-            m_AnalogOutputList.Add( 12, PRGFGWIDTH_FB );
+            PRGFGWIDTH_FB = new Crestron.Logos.SplusObjects.AnalogOutput( PRGFGWIDTH_FB__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( PRGFGWIDTH_FB__AnalogSerialOutput__, PRGFGWIDTH_FB );
             
             // Foreground height and the three audio feedback outputs are single signals whose
             // index is a constant. Each one is used as both the constructor index and the list
@@ -438,10 +436,10 @@ namespace UserModule_MIDRA_SCREEN_V1_0
                 m_StringOutputList.Add( ERROR_TXT__AnalogSerialOutput__ + i, ERROR_TXT[i+1] );
             }
             
-            // SCREENNAME is a string parameter with a capacity of 10. It is registered under key
-            // 10 in m_ParameterList, whose numbering is independent of the signal lists.
-            SCREENNAME = new Crestron.Logos.SplusObjects.StringParameter( 10, this );
-            m_ParameterList.Add( 10, SCREENNAME );
+            // SCREENNAME is a string parameter registered under key 10 in m_ParameterList, whose
+            // numbering is independent of the signal lists.
+            SCREENNAME = new Crestron.Logos.SplusObjects.StringParameter( SCREENNAME__Parameter__, this );
+            m_ParameterList.Add( SCREENNAME__Parameter__, SCREENNAME );
             
             
             // Each wait callback wraps its function in a WaitFunction. All three are created

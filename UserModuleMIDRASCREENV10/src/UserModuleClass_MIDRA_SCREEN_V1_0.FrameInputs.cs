@@ -24,21 +24,20 @@ namespace UserModule_MIDRA_SCREEN_V1_0
         /// </summary>
         object PRVBGSOURCE_CMD_OnChange_14(Object __EventInfo__)
         {
-            // The same context object is carried through every helper call and then handed to
-            // ObjectFinallyHandler, so the cast result is used for the whole handler.
-            SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+            // The signal's event arguments are handed to ObjectFinallyHandler at the end.
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
                 // SplusThreadStartCode runs before any helper call so that the calls happen inside
-                // a started thread context; the returned variable is not read again.
-                SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+                // a started thread context, which every helper then receives.
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 __context__.SourceCodeLine = 1426;
                 SETBACKGROUNDSOURCE (  __context__ , (CrestronString)( PREVIEWPOSITION ) , (ushort)( PRVBGSOURCE_CMD  .UshortValue )) ; 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __context__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             // Returns the module instance; no result data travels back through this value.
             return this;
             
@@ -50,17 +49,17 @@ namespace UserModule_MIDRA_SCREEN_V1_0
     /// </summary>
     object PRGBGSOURCE_CMD_OnChange_15(Object __EventInfo__)
     {
-        SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             
             __context__.SourceCodeLine = 1427;
             SETBACKGROUNDSOURCE (  __context__ , (CrestronString)( PROGRAMPOSITION ) , (ushort)( PRGBGSOURCE_CMD  .UshortValue )) ; 
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __context__ ); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
@@ -71,17 +70,17 @@ namespace UserModule_MIDRA_SCREEN_V1_0
 /// </summary>
 object PRVFGSOURCE_CMD_OnChange_16(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1428;
         SETFOREGROUNDSOURCE (  __context__ , (CrestronString)( PREVIEWPOSITION ) , (ushort)( PRVFGSOURCE_CMD  .UshortValue )) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -91,17 +90,17 @@ object PRVFGSOURCE_CMD_OnChange_16(Object __EventInfo__)
 /// </summary>
 object PRGFGSOURCE_CMD_OnChange_17(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1429;
         SETFOREGROUNDSOURCE (  __context__ , (CrestronString)( PROGRAMPOSITION ) , (ushort)( PRGFGSOURCE_CMD  .UshortValue )) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -112,10 +111,10 @@ object PRGFGSOURCE_CMD_OnChange_17(Object __EventInfo__)
 /// </summary>
 object PRVFGTOP_CMD_OnChange_18(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1432;
         // FOREGROUND.PRVTOP keeps the raw signed offset with no shift applied; only the value sent
@@ -144,7 +143,7 @@ object PRVFGTOP_CMD_OnChange_18(Object __EventInfo__)
         }
         
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -155,10 +154,10 @@ object PRVFGTOP_CMD_OnChange_18(Object __EventInfo__)
 /// </summary>
 object PRGFGTOP_CMD_OnChange_19(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1440;
         FOREGROUND . PRGTOP = (short) ( PRGFGTOP_CMD .ShortValue ) ; 
@@ -178,7 +177,7 @@ object PRGFGTOP_CMD_OnChange_19(Object __EventInfo__)
         }
         
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -189,10 +188,10 @@ object PRGFGTOP_CMD_OnChange_19(Object __EventInfo__)
 /// </summary>
 object PRVFGLEFT_CMD_OnChange_20(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1448;
         // The signed offset is stored before the send, so FOREGROUND.PRVLEFT is updated even if
@@ -216,7 +215,7 @@ object PRVFGLEFT_CMD_OnChange_20(Object __EventInfo__)
         }
         
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -227,10 +226,10 @@ object PRVFGLEFT_CMD_OnChange_20(Object __EventInfo__)
 /// </summary>
 object PRGFGLEFT_CMD_OnChange_21(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1456;
         FOREGROUND . PRGLEFT = (short) ( PRGFGLEFT_CMD .ShortValue ) ; 
@@ -250,7 +249,7 @@ object PRGFGLEFT_CMD_OnChange_21(Object __EventInfo__)
         }
         
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -261,17 +260,17 @@ object PRGFGLEFT_CMD_OnChange_21(Object __EventInfo__)
 /// </summary>
 object AUDIO_CMD_OnChange_22(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1463;
         SETAUDIO (  __context__ , (ushort)( AUDIO_CMD  .UshortValue )) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -281,17 +280,17 @@ object AUDIO_CMD_OnChange_22(Object __EventInfo__)
 /// </summary>
 object AUDIO_PREVIEW_CMD_OnChange_23(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1464;
         SETAUDIOLAYERSOURCE (  __context__ , (CrestronString)( PREVIEWPOSITION ) , (ushort)( AUDIO_PREVIEW_CMD  .UshortValue )) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -301,17 +300,17 @@ object AUDIO_PREVIEW_CMD_OnChange_23(Object __EventInfo__)
 /// </summary>
 object AUDIO_PROGRAM_CMD_OnChange_24(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1465;
         SETAUDIOLAYERSOURCE (  __context__ , (CrestronString)( PROGRAMPOSITION ) , (ushort)( AUDIO_PROGRAM_CMD  .UshortValue )) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -322,10 +321,10 @@ object AUDIO_PROGRAM_CMD_OnChange_24(Object __EventInfo__)
 /// </summary>
 object ENABLEPREVBORDER_CMD_OnPush_25(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString LOCAL_TYPE;
         // LOCAL_TYPE holds at most 32 ASCII characters, which is enough for the quoted type below.
         LOCAL_TYPE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 32, this );
@@ -338,30 +337,30 @@ object ENABLEPREVBORDER_CMD_OnPush_25(Object __EventInfo__)
         __context__.SourceCodeLine = 1472;
         // GetLastModifiedArrayIndex returns the index of the array element that was pushed, and
         // that index is used as the layer number.
-        SETBORDER (  __context__ , (CrestronString)( PREVIEWPOSITION ) , (ushort)( Functions.GetLastModifiedArrayIndex( __context__ ) ) , (CrestronString)LOCAL_TYPE ) ; 
+        SETBORDER (  __context__ , (CrestronString)( PREVIEWPOSITION ) , (ushort)( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) , (CrestronString)LOCAL_TYPE ) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
 
 object DISABLEPREVBORDER_CMD_OnPush_26(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1476;
         // Passes an empty type where the enable handler passes the quoted EDGE; the layer index is
         // resolved the same way.
-        SETBORDER (  __context__ , (CrestronString)( PREVIEWPOSITION ) , (ushort)( Functions.GetLastModifiedArrayIndex( __context__ ) ) , (CrestronString)( ""  ) ) ; 
+        SETBORDER (  __context__ , (CrestronString)( PREVIEWPOSITION ) , (ushort)( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) , (CrestronString)( ""  ) ) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -371,10 +370,10 @@ object DISABLEPREVBORDER_CMD_OnPush_26(Object __EventInfo__)
 /// </summary>
 object ENABLEPROGBORDER_CMD_OnPush_27(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString LOCAL_TYPE;
         LOCAL_TYPE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 32, this );
         
@@ -382,11 +381,11 @@ object ENABLEPROGBORDER_CMD_OnPush_27(Object __EventInfo__)
         __context__.SourceCodeLine = 1481;
         LOCAL_TYPE  .UpdateValue ( "\"EDGE\""  ) ; 
         __context__.SourceCodeLine = 1482;
-        SETBORDER (  __context__ , (CrestronString)( PROGRAMPOSITION ) , (ushort)( Functions.GetLastModifiedArrayIndex( __context__ ) ) , (CrestronString)LOCAL_TYPE ) ; 
+        SETBORDER (  __context__ , (CrestronString)( PROGRAMPOSITION ) , (ushort)( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) , (CrestronString)LOCAL_TYPE ) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -396,17 +395,17 @@ object ENABLEPROGBORDER_CMD_OnPush_27(Object __EventInfo__)
 /// </summary>
 object DISABLEPROGBORDER_CMD_OnPush_28(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         
         __context__.SourceCodeLine = 1486;
-        SETBORDER (  __context__ , (CrestronString)( PROGRAMPOSITION ) , (ushort)( Functions.GetLastModifiedArrayIndex( __context__ ) ) , (CrestronString)( ""  ) ) ; 
+        SETBORDER (  __context__ , (CrestronString)( PROGRAMPOSITION ) , (ushort)( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) , (CrestronString)( ""  ) ) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -417,10 +416,10 @@ object DISABLEPROGBORDER_CMD_OnPush_28(Object __EventInfo__)
 /// </summary>
 object BORDERCOLOR_CMD_OnChange_29(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         // IDX serves both as the index into BORDERCOLOR_CMD and as the live-layer item number in
         // the path.
         ushort IDX = 0;
@@ -431,7 +430,7 @@ object BORDERCOLOR_CMD_OnChange_29(Object __EventInfo__)
         
         
         __context__.SourceCodeLine = 1493;
-        IDX = (ushort) ( Functions.GetLastModifiedArrayIndex( __context__ ) ) ; 
+        IDX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1494;
         // splitData fills COLORS with the comma-separated pieces and their count; for example,
         // "255,0,128" yields count 3 with the pieces "255", "0" and "128".
@@ -461,7 +460,7 @@ object BORDERCOLOR_CMD_OnChange_29(Object __EventInfo__)
         }
         
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -472,10 +471,10 @@ object BORDERCOLOR_CMD_OnChange_29(Object __EventInfo__)
 /// </summary>
 object IMG_FOREGROUND_CMD_OnChange_30(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort IDX = 0;
         CrestronString LOCAL_CMD;
         // The command is built in a string limited to 256 ASCII characters, so the path length
@@ -484,7 +483,7 @@ object IMG_FOREGROUND_CMD_OnChange_30(Object __EventInfo__)
         
         
         __context__.SourceCodeLine = 1508;
-        IDX = (ushort) ( Functions.GetLastModifiedArrayIndex( __context__ ) ) ; 
+        IDX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1509;
         // Zero is the clear case; the frame's librarySlot is replaced with the literal NONE.
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (IMG_FOREGROUND_CMD[ IDX ] .UshortValue == 0) ))  ) ) 
@@ -513,7 +512,7 @@ object IMG_FOREGROUND_CMD_OnChange_30(Object __EventInfo__)
         }
         
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -524,17 +523,17 @@ object IMG_FOREGROUND_CMD_OnChange_30(Object __EventInfo__)
 /// </summary>
 object IMG_BACKGROUND_CMD_OnChange_31(Object __EventInfo__)
 {
-    SignalEventArgs __context__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __SplusExecutionContext = SplusThreadStartCode(__context__);
+        SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         ushort IDX = 0;
         CrestronString LOCAL_CMD;
         LOCAL_CMD  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 256, this );
         
         
         __context__.SourceCodeLine = 1524;
-        IDX = (ushort) ( Functions.GetLastModifiedArrayIndex( __context__ ) ) ; 
+        IDX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 1525;
         // Zero clears the back-frame slot to NONE, in the same way as the top-frame handler.
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (IMG_BACKGROUND_CMD[ IDX ] .UshortValue == 0) ))  ) ) 
@@ -563,7 +562,7 @@ object IMG_BACKGROUND_CMD_OnChange_31(Object __EventInfo__)
         }
         
     catch(Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __context__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }

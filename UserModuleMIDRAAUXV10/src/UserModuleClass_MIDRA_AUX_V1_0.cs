@@ -1255,26 +1255,26 @@ private void SETAUDIOLAYERSOURCE ( SplusExecutionContext __context__, CrestronSt
             SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
             
-            CrestronString STRBOO;
+            CrestronString STRBOOL;
             CrestronString stl;
-            STRBOO  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
+            STRBOOL  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
             stl  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
 
             __context__.SourceCodeLine = 514;
             if ( Functions.TestForTrue  ( ( Functions.Not(TAKE_TOGGLEMODEENABLED_FB  .Value))  ) ) 
                 {
                 __context__.SourceCodeLine = 515;
-                STRBOO  .UpdateValue ( "true"  ) ; 
+                STRBOOL  .UpdateValue ( "true"  ) ; 
                 }
             
             else 
                 {
                 __context__.SourceCodeLine = 517;
-                STRBOO  .UpdateValue ( "false"  ) ; 
+                STRBOOL  .UpdateValue ( "false"  ) ; 
                 }
             
             __context__.SourceCodeLine = 518;
-            stl  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/transition/$auxiliaryScreen/@items/"  + (CrestronString)AUXNAME  + "/control/@props/enablePresetToggle" + "\", \"value\":" + STRBOO + "}"  ) ; 
+            stl  .UpdateValue ( "{\"op\":\"replace\",\"path\":\"DeviceObject/transition/$auxiliaryScreen/@items/"  + (CrestronString)AUXNAME  + "/control/@props/enablePresetToggle" + "\", \"value\":" + STRBOOL + "}"  ) ; 
             __context__.SourceCodeLine = 519;
             SENDTODEVICE (  __context__ , stl) ; 
             
@@ -1289,13 +1289,13 @@ private void SETAUDIOLAYERSOURCE ( SplusExecutionContext __context__, CrestronSt
     
 public override object FunctionMain (  object __obj__ ) 
     { 
-    CrestronString INFOSRECO;
+    CrestronString TEMPLATESTR;
     libEvnenix.parser.CallbackRegister CALLBACKS = new libEvnenix.parser.CallbackRegister();
     
     try
     {
         SplusExecutionContext __context__ = SplusFunctionMainStartCode();
-        INFOSRECO  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
+        TEMPLATESTR  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 256, this );
         
         
         __context__.SourceCodeLine = 531;
@@ -1303,51 +1303,51 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 532;
         WaitForInitializationComplete ( ) ; 
         __context__.SourceCodeLine = 536;
-        INFOSRECO  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/control/@props/label" + "\""  ) ; 
+        TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/control/@props/label" + "\""  ) ; 
         __context__.SourceCodeLine = 537;
-        CALLBACKS . addParserTemplate ( INFOSRECO . ToString ( ) ) ; 
+        CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
         __context__.SourceCodeLine = 538;
         CALLBACKS. parserFn = LABELCALLBACK;
         __context__.SourceCodeLine = 540;
-        INFOSRECO  .UpdateValue ( "\"DeviceObject/transition/_?_VAL_!_/@items/_?_VAL_!_/status/@props/transition\""  ) ; 
+        TEMPLATESTR  .UpdateValue ( "\"DeviceObject/transition/_?_VAL_!_/@items/_?_VAL_!_/status/@props/transition\""  ) ; 
         __context__.SourceCodeLine = 541;
-        CALLBACKS . addParserTemplate ( INFOSRECO . ToString ( ) ) ; 
+        CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
         __context__.SourceCodeLine = 542;
         CALLBACKS. parserFn = TBARSTATECALLBACK;
         __context__.SourceCodeLine = 544;
-        INFOSRECO  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/$preset/@items/_?_VAL_!_/background/source/@props/content" + "\""  ) ; 
+        TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/$preset/@items/_?_VAL_!_/background/source/@props/content" + "\""  ) ; 
         __context__.SourceCodeLine = 545;
-        CALLBACKS . addParserTemplate ( INFOSRECO . ToString ( ) ) ; 
+        CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
         __context__.SourceCodeLine = 546;
         CALLBACKS. parserFn = SOURCECALLBACK;
         __context__.SourceCodeLine = 548;
-        INFOSRECO  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/audio/control/@props/mode" + "\""  ) ; 
+        TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/audio/control/@props/mode" + "\""  ) ; 
         __context__.SourceCodeLine = 549;
-        CALLBACKS . addParserTemplate ( INFOSRECO . ToString ( ) ) ; 
+        CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
         __context__.SourceCodeLine = 550;
         CALLBACKS. parserFn = AUDIOMODECALLBACK;
         __context__.SourceCodeLine = 552;
-        INFOSRECO  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/audio/control/directRouting/@props/source" + "\""  ) ; 
+        TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/audio/control/directRouting/@props/source" + "\""  ) ; 
         __context__.SourceCodeLine = 553;
-        CALLBACKS . addParserTemplate ( INFOSRECO . ToString ( ) ) ; 
+        CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
         __context__.SourceCodeLine = 554;
         CALLBACKS. parserFn = AUDIODIRECTROUTINGCALLBACK;
         __context__.SourceCodeLine = 556;
-        INFOSRECO  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/$preset/@items/_?_VAL_!_/audio/status/@props/source" + "\""  ) ; 
+        TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/$preset/@items/_?_VAL_!_/audio/status/@props/source" + "\""  ) ; 
         __context__.SourceCodeLine = 557;
-        CALLBACKS . addParserTemplate ( INFOSRECO . ToString ( ) ) ; 
+        CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
         __context__.SourceCodeLine = 558;
         CALLBACKS. parserFn = AUDIOLAYERCALLBACK;
         __context__.SourceCodeLine = 561;
-        INFOSRECO  .UpdateValue ( "\"DeviceObject/transition/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/status/@props/transition" + "\""  ) ; 
+        TEMPLATESTR  .UpdateValue ( "\"DeviceObject/transition/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/status/@props/transition" + "\""  ) ; 
         __context__.SourceCodeLine = 562;
-        CALLBACKS . addParserTemplate ( INFOSRECO . ToString ( ) ) ; 
+        CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
         __context__.SourceCodeLine = 563;
         CALLBACKS. parserFn = TAKEFEEDBACKONCALLBACK;
         __context__.SourceCodeLine = 565;
-        INFOSRECO  .UpdateValue ( "\"DeviceObject/transition/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/control/@props/enablePresetToggle" + "\""  ) ; 
+        TEMPLATESTR  .UpdateValue ( "\"DeviceObject/transition/$auxiliaryScreen/@items/" + (CrestronString)AUXNAME + "/control/@props/enablePresetToggle" + "\""  ) ; 
         __context__.SourceCodeLine = 566;
-        CALLBACKS . addParserTemplate ( INFOSRECO . ToString ( ) ) ; 
+        CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
         __context__.SourceCodeLine = 567;
         CALLBACKS. parserFn = TAKEMODECALLBACK;
         __context__.SourceCodeLine = 572;

@@ -685,7 +685,7 @@ namespace UserModule_MIDRA_PRESETS_V1_0
         
         ushort ISAUX = 0;
         
-        ushort ISPRW = 0;
+        ushort ISPREVIEW = 0;
         
         ushort PRESET = 0;
         
@@ -702,7 +702,7 @@ namespace UserModule_MIDRA_PRESETS_V1_0
                __context__.SourceCodeLine = 379;
                ISAUX = (ushort) ( Functions.Not( Functions.Find( "$auxiliaryScreen" , ID )) ) ; 
                __context__.SourceCodeLine = 380;
-               ISPRW = (ushort) ( Functions.Find( RESP.dataElts[2] , (ISAUX != 0 ? SCREENTBARPOSITIONLIST : AUXTBARPOSITIONLIST)[ Functions.Atoi( RESP.dataElts[1] ) ] .PREVIEW ) ) ; 
+               ISPREVIEW = (ushort) ( Functions.Find( RESP.dataElts[2] , (ISAUX != 0 ? SCREENTBARPOSITIONLIST : AUXTBARPOSITIONLIST)[ Functions.Atoi( RESP.dataElts[1] ) ] .PREVIEW ) ) ; 
                
                __context__.SourceCodeLine = 382;
                SCREENIDX = (ushort) ( Functions.Atoi( RESP.dataElts[1] ) ) ; 
@@ -720,7 +720,7 @@ namespace UserModule_MIDRA_PRESETS_V1_0
                if ( Functions.TestForTrue  ( ( ISAUX)  ) ) 
                    { 
                    __context__.SourceCodeLine = 388;
-                   if ( Functions.TestForTrue  ( ( ISPRW)  ) ) 
+                   if ( Functions.TestForTrue  ( ( ISPREVIEW)  ) ) 
                        {
                        __context__.SourceCodeLine = 389;
                        SCREENPREVPRESET_FB [ SCREENIDX]  .Value = (ushort) ( PRESET ) ; 
@@ -737,7 +737,7 @@ namespace UserModule_MIDRA_PRESETS_V1_0
                else 
                    { 
                    __context__.SourceCodeLine = 395;
-                   if ( Functions.TestForTrue  ( ( ISPRW)  ) ) 
+                   if ( Functions.TestForTrue  ( ( ISPREVIEW)  ) ) 
                        {
                        __context__.SourceCodeLine = 396;
                        AUXPREVPRESET_FB [ SCREENIDX]  .Value = (ushort) ( PRESET ) ; 
@@ -1464,111 +1464,111 @@ namespace UserModule_MIDRA_PRESETS_V1_0
         CrestronString TEMPLATESTR;
         TEMPLATESTR  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingANSI, 256, this );
         
-        libEvnenix.parser.CallbackRegister AWAYCALLBACK;
-        AWAYCALLBACK  = new libEvnenix.parser.CallbackRegister();
+        libEvnenix.parser.CallbackRegister CALLBACKS;
+        CALLBACKS  = new libEvnenix.parser.CallbackRegister();
         
         try
         {
             SplusExecutionContext __context__ = SplusFunctionMainStartCode();
             
             __context__.SourceCodeLine = 644;
-            AWAYCALLBACK . name = "EvnenixScreenPreset" ; 
+            CALLBACKS . name = "EvnenixScreenPreset" ; 
             __context__.SourceCodeLine = 645;
             WaitForInitializationComplete ( ) ; 
             __context__.SourceCodeLine = 649;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/masterBank/control/load/$slot/@items/_?_VAL_!_/$preset/@items/_?_VAL_!_/@props/xRequest\""  ) ; 
             __context__.SourceCodeLine = 650;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 651;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( MASTERPRESETCALLEDCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( MASTERPRESETCALLEDCALLBACK ) ;
             __context__.SourceCodeLine = 654;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/_?_VAL_!_/control/load/$slot/@items/_?_VAL_!_/_?_VAL_!_/@items/_?_VAL_!_/$preset/@items/_?_VAL_!_/@props/xRequest\""  ) ; 
             __context__.SourceCodeLine = 655;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 656;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETCALLEDCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETCALLEDCALLBACK ) ;
             __context__.SourceCodeLine = 659;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/_?_VAL_!_/@items/_?_VAL_!_/$preset/@items/_?_VAL_!_/status/@props/isModified\""  ) ; 
             __context__.SourceCodeLine = 660;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 661;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETMODIFICATIONCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETMODIFICATIONCALLBACK ) ;
             __context__.SourceCodeLine = 663;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/_?_VAL_!_/$slot/@items/_?_VAL_!_/status/@props/isValid\""  ) ; 
             __context__.SourceCodeLine = 664;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 665;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( ISVALIDCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( ISVALIDCALLBACK ) ;
             __context__.SourceCodeLine = 667;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/_?_VAL_!_/$slot/@items/_?_VAL_!_/control/@props/label\""  ) ; 
             __context__.SourceCodeLine = 668;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 669;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( LABELCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( LABELCALLBACK ) ;
             __context__.SourceCodeLine = 671;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/_?_VAL_!_/$slot/@items/_?_VAL_!_/status/@props/screenWidth\""  ) ; 
             __context__.SourceCodeLine = 672;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 673;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( WIDTHCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( WIDTHCALLBACK ) ;
             __context__.SourceCodeLine = 675;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/_?_VAL_!_/$slot/@items/_?_VAL_!_/status/@props/screenHeight\""  ) ; 
             __context__.SourceCodeLine = 676;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 677;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( HEIGHTCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( HEIGHTCALLBACK ) ;
             __context__.SourceCodeLine = 679;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/_?_VAL_!_/control/load/$slot/@items/_?_VAL_!_/$screen/@items/_?_VAL_!_/$preset/@items/_?_VAL_!_/@props/isLoading\""  ) ; 
             __context__.SourceCodeLine = 680;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 681;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( RECALLINGCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( RECALLINGCALLBACK ) ;
             __context__.SourceCodeLine = 684;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/masterBank/$slot/@items/_?_VAL_!_/status/@props/isShadow\""  ) ; 
             __context__.SourceCodeLine = 685;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 686;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETISSHADOWCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETISSHADOWCALLBACK ) ;
             __context__.SourceCodeLine = 688;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/masterBank/$slot/@items/_?_VAL_!_/status/@props/screenFilter\""  ) ; 
             __context__.SourceCodeLine = 689;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 690;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETSCREENFILTERCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETSCREENFILTERCALLBACK ) ;
             __context__.SourceCodeLine = 692;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/masterBank/$slot/@items/_?_VAL_!_/status/@props/auxFilter\""  ) ; 
             __context__.SourceCodeLine = 693;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 694;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETAUXFILTERCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETAUXFILTERCALLBACK ) ;
             __context__.SourceCodeLine = 696;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/masterBank/$slot/@items/_?_VAL_!_/status/shadow/@props/screenFilter\""  ) ; 
             __context__.SourceCodeLine = 697;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 698;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETSCREENFILTERCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETSCREENFILTERCALLBACK ) ;
             __context__.SourceCodeLine = 700;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preset/masterBank/$slot/@items/_?_VAL_!_/status/shadow/@props/auxFilter\""  ) ; 
             __context__.SourceCodeLine = 701;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 702;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETAUXFILTERCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( PRESETAUXFILTERCALLBACK ) ;
             __context__.SourceCodeLine = 705;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/transition/_?_VAL_!_/@items/_?_VAL_!_/status/@props/tbarPosition\""  ) ; 
             __context__.SourceCodeLine = 706;
-            AWAYCALLBACK . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplate ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 707;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( TBARSTATECALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( TBARSTATECALLBACK ) ;
             __context__.SourceCodeLine = 711;
             TEMPLATESTR  .UpdateValue ( "\"DeviceObject/_?_VAL_!_/@items/_?_VAL_!_/$preset/@items/_?_VAL_!_/status/@props/memoryId\""  ) ; 
             __context__.SourceCodeLine = 712;
-            AWAYCALLBACK . addParserTemplateNoRegister ( TEMPLATESTR.ToString() ) ; 
+            CALLBACKS . addParserTemplateNoRegister ( TEMPLATESTR.ToString() ) ; 
             __context__.SourceCodeLine = 713;
-            AWAYCALLBACK . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( LASTPRESETCALLEDCALLBACK ) ;
+            CALLBACKS . parserFn = new libEvnenix.parser.CallbackRegister.CallbackFunction( LASTPRESETCALLEDCALLBACK ) ;
             __context__.SourceCodeLine = 716;
-            AWAYCALLBACK . retrieveInfoFn = new libEvnenix.parser.CallbackRegister.RetrieveInfosFunction( REFRESHINFOSCALLBACK ) ;
+            CALLBACKS . retrieveInfoFn = new libEvnenix.parser.CallbackRegister.RetrieveInfosFunction( REFRESHINFOSCALLBACK ) ;
             __context__.SourceCodeLine = 717;
-            libEvnenix.EvnenixInterface.addFunctionRegister ( AWAYCALLBACK ) ; 
+            libEvnenix.EvnenixInterface.addFunctionRegister ( CALLBACKS ) ; 
             
             
         }

@@ -11,7 +11,7 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             short ATEMP = 0;
             CrestronString TEMPPOS;
             TEMPPOS  = new CrestronString( 256, this );
-            ushort ISPRVW = 0;
+            ushort ISPREVIEW = 0;
             
             try
             {
@@ -20,11 +20,11 @@ namespace UserModule_MIDRA_SCREEN_V1_0
             __context__.SourceCodeLine = 637;
             TEMPPOS = (CrestronString) RESP . dataElts [ 0 ].ToString() ; 
             __context__.SourceCodeLine = 638;
-            ISPRVW = (ushort) ( Functions.BoolToInt( TEMPPOS == PREVIEWPOSITION ) ) ; 
+            ISPREVIEW = (ushort) ( Functions.BoolToInt( TEMPPOS == PREVIEWPOSITION ) ) ; 
             __context__.SourceCodeLine = 639;
             ATEMP = (short) ( Functions.Atoi( (CrestronString) RESP.value ) ) ; 
             __context__.SourceCodeLine = 640;
-            if ( Functions.TestForTrue  ( ( ISPRVW)  ) ) 
+            if ( Functions.TestForTrue  ( ( ISPREVIEW)  ) ) 
                 { 
                 __context__.SourceCodeLine = 642;
                 FOREGROUND . PRVHEIGHT = (short) ( ATEMP ) ; 

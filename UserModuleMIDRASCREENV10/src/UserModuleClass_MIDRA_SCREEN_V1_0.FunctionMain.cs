@@ -14,23 +14,22 @@ namespace UserModule_MIDRA_SCREEN_V1_0
     {
         /// <summary>
         /// Runs once at start-up and returns __obj__ unchanged. All its work is filling and
-        /// registering the local CallbackRegister; it writes no other state of this class.
+        /// registering the local CALLBACKS register; it writes no other state of this class.
         /// </summary>
         public override object FunctionMain(object __obj__)
         {
             // One scratch buffer reused for every path: each UpdateValue overwrites the previous
             // path before that path is read with ToString and passed on.
-            CrestronString tmpString;
+            CrestronString TEMPLATESTR;
             // Every path built below, including the SCREENNAME part, has to fit within these 256
             // characters; a long screen name shortens the room left for the deepest layer paths.
-            const int tmpString__MAX_LENGTH = 256;
-            tmpString  = new CrestronString( CrestronStringEncoding.eEncodingASCII, tmpString__MAX_LENGTH, this );
+            TEMPLATESTR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 256, this );
             
             // The register is created outside the try block, so a failure while constructing it is
             // not routed to ObjectCatchHandler or ObjectFinallyHandler.
-            libEvnenix.parser.CallbackRegister CallbackRegister; 
+            libEvnenix.parser.CallbackRegister CALLBACKS; 
                 
-            CallbackRegister = new libEvnenix.parser.CallbackRegister();
+            CALLBACKS = new libEvnenix.parser.CallbackRegister();
             
             try
             {
@@ -40,7 +39,7 @@ namespace UserModule_MIDRA_SCREEN_V1_0
                 // The register name is a fixed prefix, a space and the screen name; for SCREENNAME
                 // "Main" it is the prefix followed by " Main". A second screen module with the
                 // same SCREENNAME would produce an identical name.
-                CallbackRegister . name = ( "EvnenixScreen " + SCREENNAME ) . ToString ( ) ;
+                CALLBACKS . name = ( "EvnenixScreen " + SCREENNAME ) . ToString ( ) ;
                 __context__.SourceCodeLine = 1542;
                 // Every step after this reads SCREENNAME, so nothing is built until this call
                 // returns.
@@ -51,169 +50,169 @@ namespace UserModule_MIDRA_SCREEN_V1_0
                 // included. Each block below repeats the same three steps: write the path, add it
                 // as a template, then assign the matching handler to parserFn. To add a path, keep
                 // that order and use the same quoting.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/canvas/status/size/@props/sizeH\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/canvas/status/size/@props/sizeH\""  ) ; 
                 __context__.SourceCodeLine = 1547;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1548;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( SCREENWIDTHCALLBACK ) ; 
+                CALLBACKS . parserFn = SCREENWIDTHCALLBACK ; 
                 __context__.SourceCodeLine = 1550;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/canvas/status/size/@props/sizeV\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/canvas/status/size/@props/sizeV\""  ) ; 
                 __context__.SourceCodeLine = 1551;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1552;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( SCREENHEIGHTCALLBACK ) ; 
+                CALLBACKS . parserFn = SCREENHEIGHTCALLBACK ; 
                 __context__.SourceCodeLine = 1554;
                 // This width, height and layer-count group differs in where the screen sits:
                 // layerCount is read under the preconfig CURRENT state, not directly under
                 // $screen.
-                tmpString  .UpdateValue ( "\"DeviceObject/preconfig/status/$state/@items/CURRENT/$screen/@items/" + SCREENNAME + "/@props/layerCount\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/preconfig/status/$state/@items/CURRENT/$screen/@items/" + SCREENNAME + "/@props/layerCount\""  ) ; 
                 __context__.SourceCodeLine = 1555;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1556;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( LAYERCOUNTCALLBACK ) ; 
+                CALLBACKS . parserFn = LAYERCOUNTCALLBACK ; 
                 __context__.SourceCodeLine = 1558;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/control/@props/label\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/control/@props/label\""  ) ; 
                 __context__.SourceCodeLine = 1559;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1560;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( LABELCALLBACK ) ; 
+                CALLBACKS . parserFn = LABELCALLBACK ; 
                 __context__.SourceCodeLine = 1562;
                 // This is the only template with no SCREENNAME in it. Both variable segments are
                 // the _?_VAL_!_ token, so the path does not name this screen anywhere. The
                 // screen-scoped transition path comes later, at the TAKEFEEDBACKONCALLBACK block.
-                tmpString  .UpdateValue ( "\"DeviceObject/transition/_?_VAL_!_/@items/_?_VAL_!_/status/@props/transition\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/transition/_?_VAL_!_/@items/_?_VAL_!_/status/@props/transition\""  ) ; 
                 __context__.SourceCodeLine = 1563;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1564;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( TBARSTATECALLBACK ) ; 
+                CALLBACKS . parserFn = TBARSTATECALLBACK ; 
                 __context__.SourceCodeLine = 1566;
                 // This path sits under the transition branch with the screen name. The
                 // LABELCALLBACK path above it sits under $screen directly.
-                tmpString  .UpdateValue ( "\"DeviceObject/transition/$screen/@items/" + SCREENNAME + "/control/@props/enablePresetToggle\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/transition/$screen/@items/" + SCREENNAME + "/control/@props/enablePresetToggle\""  ) ; 
                 __context__.SourceCodeLine = 1567;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1568;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( TAKEMODECALLBACK ) ; 
+                CALLBACKS . parserFn = TAKEMODECALLBACK ; 
                 __context__.SourceCodeLine = 1570;
                 // From here most paths leave the preset segment, and often the live-layer segment,
                 // as the _?_VAL_!_ token rather than filling in a value. One template therefore
                 // stands for every preset and layer combination under this screen. Source,
                 // position and size share the same prefix and differ only in their last segments.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/source/@props/input\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/source/@props/input\""  ) ; 
                 __context__.SourceCodeLine = 1571;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1572;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( SOURCECALLBACK ) ; 
+                CALLBACKS . parserFn = SOURCECALLBACK ; 
                 __context__.SourceCodeLine = 1574;
                 // The position and size paths end at @props rather than at a single property. The
                 // handlers therefore receive the whole property group, not one named value.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/position/@props\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/position/@props\""  ) ; 
                 __context__.SourceCodeLine = 1575;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1576;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( POSITIONCALLBACK ) ; 
+                CALLBACKS . parserFn = POSITIONCALLBACK ; 
                 __context__.SourceCodeLine = 1578;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/size/@props\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/size/@props\""  ) ; 
                 __context__.SourceCodeLine = 1579;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1580;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( SIZECALLBACK ) ; 
+                CALLBACKS . parserFn = SIZECALLBACK ; 
                 __context__.SourceCodeLine = 1583;
                 // Background and top source use different property names: set for the background
                 // and frame for the top.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/background/source/@props/set\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/background/source/@props/set\""  ) ; 
                 __context__.SourceCodeLine = 1584;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1585;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( BACKGROUNDSOURCECALLBACK ) ; 
+                CALLBACKS . parserFn = BACKGROUNDSOURCECALLBACK ; 
                 __context__.SourceCodeLine = 1587;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/source/@props/frame\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/source/@props/frame\""  ) ; 
                 __context__.SourceCodeLine = 1588;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1589;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( FOREGROUNDSOURCECALLBACK ) ; 
+                CALLBACKS . parserFn = FOREGROUNDSOURCECALLBACK ; 
                 __context__.SourceCodeLine = 1591;
                 // posV goes to the handler named for the top and posH to the one named for the
                 // left. Swapping these two handler assignments would exchange the vertical and
                 // horizontal feedback.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/position/@props/posV\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/position/@props/posV\""  ) ; 
                 __context__.SourceCodeLine = 1592;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1593;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( FOREGROUNDTOPCALLBACK ) ; 
+                CALLBACKS . parserFn = FOREGROUNDTOPCALLBACK ; 
                 __context__.SourceCodeLine = 1595;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/position/@props/posH\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/position/@props/posH\""  ) ; 
                 __context__.SourceCodeLine = 1596;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1597;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( FOREGROUNDLEFTCALLBACK ) ; 
+                CALLBACKS . parserFn = FOREGROUNDLEFTCALLBACK ; 
                 __context__.SourceCodeLine = 1599;
                 // Width and height here come from the top status branch (contentWidth and
                 // contentHeight). The canvas size read at the start of this method comes from
                 // canvas/status.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/status/@props/contentWidth\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/status/@props/contentWidth\""  ) ; 
                 __context__.SourceCodeLine = 1600;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1601;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( FOREGROUNDWIDTHCALLBACK ) ; 
+                CALLBACKS . parserFn = FOREGROUNDWIDTHCALLBACK ; 
                 __context__.SourceCodeLine = 1603;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/status/@props/contentHeight\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/top/status/@props/contentHeight\""  ) ; 
                 __context__.SourceCodeLine = 1604;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1605;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( FOREGROUNDHEIGHTCALLBACK ) ; 
+                CALLBACKS . parserFn = FOREGROUNDHEIGHTCALLBACK ; 
                 __context__.SourceCodeLine = 1608;
                 // The mode, directRouting and followLiveLayer paths sit under audio/control, so
                 // they hold no preset token. The AUDIOLAYERCALLBACK path that follows reads audio
                 // status per preset.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/audio/control/@props/mode\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/audio/control/@props/mode\""  ) ; 
                 __context__.SourceCodeLine = 1609;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1610;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( AUDIOMODECALLBACK ) ; 
+                CALLBACKS . parserFn = AUDIOMODECALLBACK ; 
                 __context__.SourceCodeLine = 1612;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/audio/control/directRouting/@props/source\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/audio/control/directRouting/@props/source\""  ) ; 
                 __context__.SourceCodeLine = 1613;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1614;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( AUDIODIRECTROUTINGCALLBACK ) ; 
+                CALLBACKS . parserFn = AUDIODIRECTROUTINGCALLBACK ; 
                 __context__.SourceCodeLine = 1616;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/audio/control/followLiveLayer/@props/layer\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/audio/control/followLiveLayer/@props/layer\""  ) ; 
                 __context__.SourceCodeLine = 1617;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1618;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( AUDIOFOLLOWLAYERCALLBACK ) ; 
+                CALLBACKS . parserFn = AUDIOFOLLOWLAYERCALLBACK ; 
                 __context__.SourceCodeLine = 1620;
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/audio/status/@props/source\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/audio/status/@props/source\""  ) ; 
                 __context__.SourceCodeLine = 1621;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1622;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( AUDIOLAYERCALLBACK ) ; 
+                CALLBACKS . parserFn = AUDIOLAYERCALLBACK ; 
                 __context__.SourceCodeLine = 1625;
                 // Here the token fills the segment right after the screen name and the item after
                 // it. This single template covers every branch name at that level that ends in
                 // control/@props/librarySlot.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/_?_VAL_!_/@items/_?_VAL_!_/control/@props/librarySlot\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/_?_VAL_!_/@items/_?_VAL_!_/control/@props/librarySlot\""  ) ; 
                 __context__.SourceCodeLine = 1626;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1627;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( FRAMEASSIGNCALLBACK ) ; 
+                CALLBACKS . parserFn = FRAMEASSIGNCALLBACK ; 
                 __context__.SourceCodeLine = 1630;
                 // This path ends at the style property. The broader border/edge/@props path added
                 // near the end of the method overlaps with it.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/border/edge/@props/style\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/border/edge/@props/style\""  ) ; 
                 __context__.SourceCodeLine = 1631;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1632;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( BORDERENABLECALLBACK ) ; 
+                CALLBACKS . parserFn = BORDERENABLECALLBACK ; 
                 __context__.SourceCodeLine = 1635;
                 // Screen-scoped counterpart to the earlier transition path: it uses the same
                 // status/@props/transition ending, but it sits under this screen's name.
-                tmpString  .UpdateValue ( "\"DeviceObject/transition/$screen/@items/" + SCREENNAME + "/status/@props/transition\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/transition/$screen/@items/" + SCREENNAME + "/status/@props/transition\""  ) ; 
                 __context__.SourceCodeLine = 1636;
-                CallbackRegister . addParserTemplate ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplate ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1637;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( TAKEFEEDBACKONCALLBACK ) ; 
+                CALLBACKS . parserFn = TAKEFEEDBACKONCALLBACK ; 
                 
                 
                 
@@ -222,35 +221,35 @@ namespace UserModule_MIDRA_SCREEN_V1_0
                 // addParserTemplate. Each one ends at @props, one level above paths already added.
                 // The first overlaps the sizeH and sizeV paths, and the second overlaps the border
                 // style path.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/canvas/status/size/@props\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/canvas/status/size/@props\""  ) ; 
                 __context__.SourceCodeLine = 1642;
-                CallbackRegister . addParserTemplateNoRegister ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplateNoRegister ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1643;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( SCREENSIZECALLBACK ) ; 
+                CALLBACKS . parserFn = SCREENSIZECALLBACK ; 
                 
                 
                 __context__.SourceCodeLine = 1646;
                 // Pairs with BORDERCALLBACK. It uses the same preset and live-layer token layout
                 // as the BORDERENABLECALLBACK path, but it takes the whole edge property group.
-                tmpString  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/border/edge/@props\""  ) ; 
+                TEMPLATESTR  .UpdateValue ( "\"DeviceObject/$screen/@items/" + SCREENNAME + "/$preset/@items/_?_VAL_!_/$liveLayer/@items/_?_VAL_!_/border/edge/@props\""  ) ; 
                 __context__.SourceCodeLine = 1647;
-                CallbackRegister . addParserTemplateNoRegister ( ( tmpString ) . ToString ( ) ) ; 
+                CALLBACKS . addParserTemplateNoRegister ( TEMPLATESTR . ToString ( ) ) ; 
                 __context__.SourceCodeLine = 1648;
-                CallbackRegister . parserFn = (libEvnenix.parser.CallbackRegister.CallbackFunction)( BORDERCALLBACK ) ; 
+                CALLBACKS . parserFn = BORDERCALLBACK ; 
                 
                 
                 
                 __context__.SourceCodeLine = 1651;
                 // Set once for the whole register, unlike parserFn, which is reassigned after
                 // every template.
-                CallbackRegister . retrieveInfoFn = (libEvnenix.parser.CallbackRegister.RetrieveInfosFunction)( REFRESHINFOSCALLBACK ) ; 
+                CALLBACKS . retrieveInfoFn = REFRESHINFOSCALLBACK ; 
                 
                 
                 __context__.SourceCodeLine = 1652;
                 // Runs last, after every template and both function fields are set, so the
                 // interface receives the register in its final state. If anything above throws,
                 // this line is skipped and the screen's register is never added.
-                libEvnenix.EvnenixInterface.addFunctionRegister( CallbackRegister) ; 
+                libEvnenix.EvnenixInterface.addFunctionRegister( CALLBACKS) ; 
                 
                 
             }

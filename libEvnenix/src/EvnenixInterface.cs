@@ -75,7 +75,7 @@ namespace libEvnenix
             {
                 if (newRegister != null)
                 {
-                    //to be sure every lorbevel function are handled before monitoring
+                    //to be sure every low-level function is handled before monitoring
                     if (newRegister.name.Contains("EvnenixInputs") || newRegister.name.Contains("EvnenixImages"))
                         registerList.Insert(0, newRegister);
                     else
